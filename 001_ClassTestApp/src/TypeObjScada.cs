@@ -18,6 +18,7 @@ namespace ClassTestApp
         Bur = 0x50, Brv = 0x52,
         LoRaWanServer = 0x64,
         LoRaWanCO = 0x65, LoRaWanCH = 0x66,
-        Rei = 0xC8
+        Rei = 0xC8,
+        None = 0xFF, Bs = 0x34, Pde = 0x36, PdeLora = 0x67, GasSzCh = 0x4A, GasSzCo = 0x4C
     }
 }

@@ -434,7 +434,7 @@ namespace ScadaProj
                         // Odd counts send the address write and even counts read the reply, so
                         // each address costs two GetData calls.
                         if (count % 2 == 1 && setAdr != adr0+8)
-                            list.Add(mbScan.getFirmCommand(16, new byte[] { 0, 30, 0, 4, 8, 1, setAdr, 0xAA, 0xCC, 3, 0, 1, 0 }));
+                            list.Add(mbScan.getFirmCommand(16, new byte[] { 0, 30, 0, 4, 8, 1, setAdr, 0xAA, 0xCC, 3, 0, 1, 0 }, 0));
                         else if (count % 2 == 0 && setAdr != adr0+8)
                             list.Add(mbScan.getFirmCommand(3, sendData20, adr));
 

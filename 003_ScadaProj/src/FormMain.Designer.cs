@@ -52,7 +52,7 @@ namespace ScadaProj
             this.lbIdForm = new ToolStripStatusLabel();
             this.toolStripContainer1 = new ToolStripContainer();
             this.gbProperties = new GroupBox();
-            this.pnProperties = new ControlLibrary.pnProperties();
+            this.pnProperties = new pnProperties();
             this.gbtvMain = new GroupBox();
             this.panelExplorer = new Panel();
             this.tvMain = new TreeView();
@@ -787,7 +787,7 @@ namespace ScadaProj
         private System.Windows.Forms.ToolStripButton btValve;
         private System.Windows.Forms.ToolStripButton btFireSensor;
         private System.Windows.Forms.ToolStripButton btBur;
-        private ControlLibrary.pnProperties pnProperties;
+        private pnProperties pnProperties;
         private System.Windows.Forms.ToolStripButton btBrv;
         private System.Windows.Forms.ToolStripButton btVegaServ;
         private System.Windows.Forms.ToolStripButton btCOLoraWan;

@@ -151,7 +151,7 @@ namespace ScadaProj
             // Packets of 20 bytes or fewer are ignored, and only UM data is decoded.
             if ((devWrite != null) && (data != null) && data.Length > 20)
             {
-                if (SendCommand.GetMaster == Master.UM)
+                if (SendCommand.GetMaster == (int)Master.UM)
                 {
                     devWrite.DecodeData(data);
                     return;

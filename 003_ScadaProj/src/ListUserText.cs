@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
-using ControlLibrary.A_Object;
 using System.Runtime.Serialization.Formatters.Soap;
 
 namespace ScadaProj

@@ -371,7 +371,7 @@ namespace ScadaProj
 
 		public virtual void Add(Size size, Guid idForm)
 		{
-			((IScadaObj)this).Add(size, idForm);
+			this.Add(size, "новый объект", idForm);
 		}
 
 		public virtual void Add(Size size, string name, Guid idForm)

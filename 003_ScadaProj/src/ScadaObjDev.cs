@@ -2684,7 +2684,7 @@ namespace ScadaProj
                 case 5: { value.Add(WriteIndexEvent()); command = 0; break; }
                 // 0x1D asks for 29 registers, which comes back as 3 + 58 + 2 = 63 bytes. This is
                 // why DecodeData treats only BSU frames longer than 62 bytes as full data.
-                case 0: { Modbus mF; value.Add(mF.getFirmCommand((byte)3, sendData, (byte)Adr)); break; }
+                case 0: { Modbus mF = new Modbus(); value.Add(mF.getFirmCommand((byte)3, sendData, (byte)Adr)); break; }
             }
             GetData = value;
         }
@@ -2723,7 +2723,7 @@ namespace ScadaProj
         private void GetDataSz()
         {
             List<byte[]> value = new List<byte[]>();
-            Modbus mF;
+            Modbus mF = new Modbus();
             if (value.Count == 0)
             {
                 // A 10-register read returns 3 header bytes, 20 data bytes and 2 CRC bytes, 25 in
@@ -2739,7 +2739,7 @@ namespace ScadaProj
         private void GetDataPde()
         {
             List<byte[]> value = new List<byte[]>();
-            Modbus mF;
+            Modbus mF = new Modbus();
             // writeStatusPde counts polls. Starting from 0, three reads go out, then every third
             // poll is a status write: the write resets the counter to 0 and the increment below
             // leaves it at 1.
@@ -2766,13 +2766,13 @@ namespace ScadaProj
             List<byte[]> value = new List<byte[]>();
             if (!wrireR)
             {
-                Modbus mF;
+                Modbus mF = new Modbus();
                 byte[] temp = mF.getFirmCommand((byte)3, new byte[] { 0x00, 0x00, 0x00, 0x0a }, (byte)Adr);
                 value.Add(temp);
             }
             else
             {
-                Modbus mF;
+                Modbus mF = new Modbus();
                 // This is a one-shot write of OnOff to register 0x0005. wrireR is cleared as soon
                 // as the request is built, and the next poll goes back to reading.
                 value.Add(mF.getFirmCommand((byte)16, new byte[] { 0x00, 0x05, 0x00, 0x01, 0x02, OnOff, 0x00 }, (byte)Adr));
@@ -2785,7 +2785,7 @@ namespace ScadaProj
             List<byte[]> value = new List<byte[]>();
             if (!wrireR)
             {
-                Modbus mF;
+                Modbus mF = new Modbus();
                 byte[] temp = mF.getFirmCommand((byte)(3), new byte[] { 0x00, 0x00, 0x00, 0x0a }, (byte)Adr);
                 // readAdrBrv toggles on every read poll. One poll reads this relay's own address;
                 // the next reads one extra address from ArrayAdrBrv.
@@ -2808,7 +2808,7 @@ namespace ScadaProj
             }
             else
             {
-                Modbus mF;
+                Modbus mF = new Modbus();
                 value.Add(mF.getFirmCommand((byte)16, new byte[] { 0x00, 0x05, 0x00, 0x01, 0x02, OnOff, 0x00 }, (byte)Adr));
                 wrireR = false;
             }
@@ -2824,7 +2824,7 @@ namespace ScadaProj
         private byte[] WriteIndexEvent()
         {
             byte[] sendDataEvent = new byte[] { 0x01 };
-            Modbus mF;
+            Modbus mF = new Modbus();
             if (numEvent == countEvent) numEvent--;
             if (numEvent == 0 || numEvent > countEvent)
             {

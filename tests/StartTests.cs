@@ -1,0 +1,24 @@
+using ScadaProj;
+using Xunit;
+
+namespace ScadaProj.Tests
+{
+    public class StartTests
+    {
+        [Fact]
+        public void MainFormTakesPortSettings()
+        {
+            ScadaProj.Properties.Settings.Default.portName = "/dev/ttyS7";
+            ScadaProj.Properties.Settings.Default.timePause = 25;
+            ScadaProj.Properties.Settings.Default.countSend = 4;
+            using (FormMainConf form = new FormMainConf())
+            {
+                Assert.Equal("/dev/ttyS7", App.SPort.PortName);
+                Assert.Equal(115200, App.SPort.BaudRate);
+                Assert.Equal(System.IO.Ports.Parity.Even, App.SPort.Parity);
+                Assert.Equal(25, App.TimePause);
+                Assert.Equal(4, App.CountSend);
+            }
+        }
+    }
+}

@@ -64,6 +64,9 @@ namespace ScadaProj
             this.btConfBs.Click += new EventHandler(this.btConfBs_Click);
             this.btAddDevice.Click += new EventHandler(this.btAddDevice_Click);
             this.listBoxScan.DoubleClick += new EventHandler(this.btAddDevice_Click);
+            this.listBoxScan.SelectedIndexChanged += new EventHandler(this.listBoxScan_SelectedIndexChanged);
+            this.FormClosed += new FormClosedEventHandler(this.FormMainConf_FormClosed);
+            this.Paint += new PaintEventHandler(this.Main_Paint);
             // These fields are static and shared by every instance, so each new form starts with
             // an empty panel and a fresh layout cursor.
             AddDevice = null;

@@ -231,6 +231,7 @@ namespace ScadaProj
                     // App.CountSend × 10 ms and then pauses 15 ms. For example, CountSend 5 gives
                     // 6 attempts of up to 50 ms each, ending at the first reply byte.
                     case Master.ConfigDev: // send firm cmd,many iter
+                    case Master.WriteAdr:
                         dataFromPort = new byte[] { data[0][0] };
                         for (int iter = -1; iter < App.CountSend; iter++)
                         {
@@ -568,12 +569,12 @@ namespace ScadaProj
                 case Master.Read:
                     break;
                 case Master.WriteAdr:
-                    // Address 0 is moved to 1. An odd indexScanDevice selects the function 16
-                    // write to address 0 carrying adr after 0xAA. An even one reads one register
-                    // at register 3 from adr.
+                    // Address 0 is moved to 1. Passes alternate: an even one reads one register
+                    // at register 3 from adr, an odd one is the function 16 write to address 0
+                    // carrying adr after 0xAA.
                     if (adr == 0) adr = 1;
                     byte[] temp = new byte[] { 0x00, 0x1E, 0x00, 4, 8, 0X00, adr, 0xAA, 0xCC, 3, 00, 00, 00 };
-                    byte[] temp1 = ((indexScanDevice % 2 == 1) ? mod.getFirmCommand((byte)16, temp, 0) : mod.getFirmCommand((byte)3, new byte[] { 0, 3, 0, 1 }, adr));
+                    byte[] temp1 = ((indexScanDevice++ % 2 == 1) ? mod.getFirmCommand((byte)16, temp, 0) : mod.getFirmCommand((byte)3, new byte[] { 0, 3, 0, 1 }, adr));
                     ret.Add(temp1);
                     break;
                 case Master.ConfigDev:

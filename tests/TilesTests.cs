@@ -1,0 +1,117 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace ScadaProj.Tests
+{
+    /// <summary>
+    /// The SZ and BSU-KE tiles, driven as Send's Run mode drives them: GetData for the request,
+    /// DecodeData with the device's reply (a lost reply is one byte holding the address).
+    /// </summary>
+    public class TilesTests
+    {
+        static byte[] Reply(byte adr, params byte[] regs) =>
+            new Modbus().getFirmCommand(3, new[] { (byte)regs.Length }.Concat(regs).ToArray(), adr);
+
+        static Control Find(Control tile, string name) => tile.Controls.Find(name, true)[0];
+
+        [Fact]
+        public void SzTileAlternatesReadsAndShowsGasTemperatureStatus()
+        {
+            var tile = new ControlAddDevice(5, TypeDev.co);
+            byte[] read10 = new Modbus().getFirmCommand(3, new byte[] { 0, 0, 0, 10 }, 5);
+            Assert.Equal(read10, tile.GetData().Single());
+            // R0 serial 300, R1 own address 5, R2 version 2, R3 type 4 (CO), R4 status H 0x01
+            // (threshold 1 CO) / L 0x08 (no link), R6 gas 17, R7 temperature 23, R8-R9 thresholds.
+            tile.DecodeData(Reply(5, 1, 44, 0, 5, 0, 2, 0, 4, 0x01, 0x08, 0, 0, 0, 17, 0, 23, 0, 20, 0, 100));
+            Assert.Equal(new Modbus().getFirmCommand(3, new byte[] { 0, 10, 0, 8 }, 5), tile.GetData().Single());
+            Assert.Equal("17", Find(tile, "txtGas").Text);
+            Assert.Equal("23", Find(tile, "txtTermo").Text);
+            Assert.Equal("Нет связи, Порог 1 CO", Find(tile, "txtStatus").Text);
+            Assert.Equal("Сигнализатор CO", Find(tile, "txtType").Text);
+            tile.DecodeData(Reply(5, new byte[16]));
+            Assert.Equal(read10, tile.GetData().Single());
+        }
+
+        [Fact]
+        public void TileLinkFallsOnLostRepliesAndCrcErrors()
+        {
+            var tile = new ControlAddDevice(7, TypeDev.ch);
+            byte[] good = Reply(7, new byte[20]);
+            byte[] bad = (byte[])good.Clone();
+            bad[16] ^= 1;
+            tile.DecodeData(bad);
+            Assert.Equal("Связь 99 %", Find(tile, "lbRead").Text);
+            Assert.Equal("Crc error: 1", Find(tile, "lbCrc").Text);
+            // A bad frame is not decoded: the request stays the 10-register read.
+            Assert.Equal(new Modbus().getFirmCommand(3, new byte[] { 0, 0, 0, 10 }, 7), tile.GetData().Single());
+            tile.DecodeData(new byte[] { 7 });
+            Assert.Equal("Связь 98 %", Find(tile, "lbRead").Text);
+            Assert.Equal(Color.Red, Find(tile, "btScan").BackColor);
+            tile.DecodeData(good);
+            // The window of 100 polls keeps both misses.
+            Assert.Equal("Связь 98 %", Find(tile, "lbRead").Text);
+            Assert.Equal(Color.Green, Find(tile, "btScan").BackColor);
+        }
+
+        /// <summary>
+        /// A BSU-KE reply to the 0x1D read: slaves 3, flag 1, event index and count, three records
+        /// (newest first: codes[0] is event index) and the clock, all dated 15.06.2024 10:20:30.
+        /// </summary>
+        static byte[] BsuReply(uint index, uint count, params byte[] codes)
+        {
+            byte[] d = new byte[58];
+            d[1] = 3;
+            d[5] = 1;
+            for (int i = 0; i < 4; i++)
+            {
+                d[6 + i] = (byte)(index >> 24 - 8 * i);
+                d[10 + i] = (byte)(count >> 24 - 8 * i);
+            }
+            int[] at = { 17, 27, 37, 45 };
+            for (int r = 0; r < 4; r++)
+            {
+                int f = at[r] - 3;
+                if (r < 3) { d[f] = codes[r]; d[f + 1] = (byte)(20 + r); }
+                d[f + 2] = 10; d[f + 3] = 20; d[f + 5] = 30; d[f + 6] = 15; d[f + 7] = 6; d[f + 9] = 24;
+            }
+            return Reply(12, d);
+        }
+
+        [Fact]
+        public void BsuKeTileLogsEventsWritesIndexAndShowsJournal()
+        {
+            var tile = new ControlAddDevice(12, TypeDev.bsu_ke);
+            var mb = new Modbus();
+            Assert.Equal(mb.getFirmCommand(3, new byte[] { 0, 0, 0, 0x1D }, 12), tile.GetData().Single());
+            tile.DecodeData(BsuReply(5, 10, 60, 9, 38));
+            Assert.Equal("3", Find(tile, "txtSlave").Text);
+            Assert.Equal(new DateTime(2024, 6, 15, 10, 20, 30).ToString(), Find(tile, "txtTime").Text);
+            // The index lags the count: the next request writes index 8 (three records on) to register 3.
+            Assert.Equal(mb.getFirmCommand(16, new byte[] { 0, 3, 0, 2, 4, 0, 0, 0, 8 }, 12), tile.GetData().Single());
+            tile.DecodeData(mb.getFirmCommand(16, new byte[] { 0, 3, 0, 2 }, 12));
+            Assert.Equal(mb.getFirmCommand(3, new byte[] { 0, 0, 0, 0x1D }, 12), tile.GetData().Single());
+            tile.DecodeData(BsuReply(8, 10, 29, 30, 1));
+            tile.DecodeData(BsuReply(8, 10, 29, 30, 1));
+            // Never past the count.
+            Assert.Equal(mb.getFirmCommand(16, new byte[] { 0, 3, 0, 2, 4, 0, 0, 0, 10 }, 12), tile.GetData().Single());
+
+            using (var form = new Form())
+            {
+                form.Controls.Add(tile);
+                form.Show();
+                ((PictureBox)Find(tile, "pictureBox1")).ContextMenuStrip.Items[0].PerformClick();
+                var log = Application.OpenForms.OfType<FormEventLog>().Single();
+                var grid = (DataGridView)log.Controls.Find("dataGridViewLog", true)[0];
+                for (int i = 0; i < 40 && grid.RowCount < 6; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                Assert.Equal(new uint[] { 3, 4, 5, 6, 7, 8 }, Enumerable.Range(0, grid.RowCount).Select(r => (uint)grid[2, r].Value));
+                Assert.Equal(CommonTools.arrEvent[38], grid[4, 0].Value);
+                Assert.Equal((byte)22, grid[3, 0].Value);
+                Assert.Equal(CommonTools.arrEvent[29], grid[4, 5].Value);
+                log.Close();
+            }
+        }
+    }
+}

@@ -130,7 +130,7 @@ namespace ScadaProj
                 token = Token
             };
 
-            WebSockVega.Send(JsonConvert.SerializeObject(objCloseAuth));
+            WebSockVega?.Send(JsonConvert.SerializeObject(objCloseAuth)); // no socket when Ip was empty
         }
         public void GetDataReq(string devEui, int limit)
         {

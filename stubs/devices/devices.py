@@ -10,9 +10,11 @@ a pty pair made by socat; the program's portName names the near end.
 PATH is the program's end (e.g. /tmp/ttyScada); the stand-in's own end is PATH.line. DEVICE is
 ADR:TYPE, TYPE a TypeDev name of the program: rei bsu_ke bsu_e ch co pd_e bur brv bsLl bsHl chLoRa
 coLoRa pdeLoRa chAnalize coAnalize. bur/brv are blocks of 8 points at ADR..ADR+7, each answering
-separately. ADR 0 is a device (block) waiting for the address hand-out. --master MS: the stand-in
+separately (bsu_e answers type code 2 and rei 0xFF: the program's search knows neither and lists
+them as "неизвестно"). ADR 0 is a device (block) waiting for the address hand-out. --master MS: the stand-in
 is also the line's own master and polls its devices every MS ms, request and reply both on the
-line (for the program's read mode). -v logs the line's frames to stderr.
+line (for the program's read mode); while the program's port is closed its polls are lost, as
+on a real line. -v logs the line's frames to stderr.
 
 Register map (16-bit registers, 64 per device). Detectors and the rest (BUR/BRV share R0-R5 and
 R10-R13): R0 serial, R1 hi AdrBsu / lo own address, R2 version, R3 type code, R4 status H/L
@@ -48,7 +50,7 @@ Commands on stdin, one reply line each on stdout ("ok", "error ..." or the answe
     show ADR              "ADR TYPE waiting|- R0..R33" in hex
     list                  "ADR:TYPE ..." of the devices on the line
 """
-import os, select, subprocess, sys, termios, time, tty, ctypes, signal
+import os, select, subprocess, sys, termios, time, tty, ctypes, signal, fcntl, struct
 from datetime import datetime, timedelta
 
 # type -> (R3 type code, R2 version, status bit layout)
@@ -157,6 +159,8 @@ class Line:
             time.sleep(0.05)
         self.fd = os.open(path + '.line', os.O_RDWR | os.O_NOCTTY | os.O_NONBLOCK)
         tty.setraw(self.fd)
+        # the program's end, never read here: only to see whether someone takes in what the master sends
+        self.near = os.open(path, os.O_RDWR | os.O_NOCTTY | os.O_NONBLOCK)
 
     def add(self, spec):
         adr, type = spec.split(':')
@@ -237,7 +241,10 @@ class Line:
     def poll(self):
         # the line's own master: a read of R0-R9, then of R10-R17, of each device in turn
         devs = [d for d in self.devs if not d.waiting]
-        if not devs:
+        unread = struct.unpack('i', fcntl.ioctl(self.near, termios.FIONREAD, b'\0' * 4))[0]
+        if unread:  # the last poll is still unread: no one listens, and a line loses what no one hears
+            termios.tcflush(self.near, termios.TCIFLUSH)
+        if unread or not devs:
             return
         i = self.poll_i % (2 * len(devs))
         self.poll_i += 1

@@ -116,14 +116,23 @@ namespace ScadaProj
                 // The search starts one character past the selection, so repeated clicks move to
                 // the next match. When the cursor is at the end, it restarts from 0. Text of two
                 // characters or fewer is not searched.
-                richTxtData.Find(txtFind.Text, start == richTxtData.TextLength ? 0 : start + 1, RichTextBoxFinds.None);
+                FindText(start == richTxtData.TextLength ? 0 : start + 1);
                 // если перейден в конец, перейти в начало
                 if (start == richTxtData.SelectionStart)
                 {
                     richTxtData.SelectionStart = 0;
-                    richTxtData.Find(txtFind.Text, richTxtData.SelectionStart + 1, RichTextBoxFinds.None);
+                    FindText(richTxtData.SelectionStart + 1);
                 }
             }
+        }
+
+        /// <summary>
+        /// RichTextBox.Find selects what it finds on .NET; Mono's only returns the position.
+        /// </summary>
+        private void FindText(int start)
+        {
+            int index = richTxtData.Find(txtFind.Text, start, RichTextBoxFinds.None);
+            if (index > -1) richTxtData.Select(index, txtFind.Text.Length);
         }
         #endregion
 

@@ -27,7 +27,8 @@ minute, 0, second, day, month, 0, year-2000; code 255 = none), R22-R25 the clock
 0, second, day, month, 0, year-2000). FC3 reads, FC16 writes (answered by the 8-byte echo). Writing
 R1 moves a device to the address in R1 lo. A broadcast FC16 of R30-R33 with AA CC in R31 (address
 hand-out / configuration: AdrBsu, Adr, AA, CC, PowerR, NumR, Slave, StartAdr) is taken by the
-first waiting device: it sets R1, R13 and R12 from it and answers at its new address. Broadcasts
+first waiting device, unless a device on the line already has that address (the master repeats
+a hand-out that gets no reply): it sets R1, R13 and R12 from it and answers at its new address. Broadcasts
 get no reply.
 
 Commands on stdin, one reply line each on stdout ("ok", "error ..." or the answer):
@@ -212,7 +213,9 @@ class Line:
         start, count = f[2] << 8 | f[3], f[4] << 8 | f[5]
         if adr == 0:
             vals = [f[7 + 2 * i] << 8 | f[8 + 2 * i] for i in range(count)] if fc == 16 else []
-            if fc == 16 and start == 30 and count == 4 and vals[1] == 0xAACC:
+            # a hand-out repeated while no one answers it gives its address once
+            if fc == 16 and start == 30 and count == 4 and vals[1] == 0xAACC and \
+                    not any(d.adr == vals[0] & 0xFF and not d.waiting for d in self.devs):
                 for d in self.devs:
                     if d.waiting:
                         d.take(vals)

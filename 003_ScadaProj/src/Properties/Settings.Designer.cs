@@ -13,15 +13,12 @@ namespace ScadaProj.Properties {
             }
         }
         
-        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("False")]
         public bool authorization {
             get {
                 return ((bool)(this["authorization"]));
-            }
-            set {
-                this["authorization"] = value;
             }
         }
         

@@ -37,19 +37,19 @@ namespace ScadaProj
 
     public bool AddDev(Guid idForm, ScadaObjDev d)
     {
-      form[idForm].ListDev.Add(idForm, d);
+      form[idForm].ListDev.Add(d.MyId, d);
       return true;
     }
 
     public bool AddDev(Guid idForm, ScadaObj obj)
     {
-      form[idForm].ListObj.Add(idForm, obj);
+      form[idForm].ListObj.Add(obj.MyId, obj);
       return true;
     }
 
     public bool AddDev(Guid idForm, ScadaLogEvent log)
     {
-      form[idForm].ListLog.Add(idForm, log);
+      form[idForm].ListLog.Add(log.MyId, log);
       return true;
     }
 
@@ -136,7 +136,7 @@ namespace ScadaProj
       object obj = null;
             if (form.ContainsKey(idObj))
             {
-                obj = form[idForm];
+                obj = form[idObj];
             }
             else
             if (form[idForm].ListDev.ContainsKey(idObj))
@@ -239,15 +239,15 @@ namespace ScadaProj
     public void SerializeArray(string path)
     {
       MyForm.SerializeArray(path);
-      // Keeps the folder with its trailing backslash, e.g. "D:\p\a.prj" gives "D:\p\". A path with
-      // no backslash gives "".
-      PathPrj = path.Substring(0, path.LastIndexOf(@"\") + 1);
+      // Keeps the folder with its trailing separator, e.g. "D:\p\a.prj" gives "D:\p\". A path with
+      // no separator gives "".
+      PathPrj = path.Substring(0, path.LastIndexOf(Path.DirectorySeparatorChar) + 1);
     }
 
 
     public void DeserializeArray(string path)
     {
-            PathPrj = path.Substring(0, path.LastIndexOf(@"\") + 1);
+            PathPrj = path.Substring(0, path.LastIndexOf(Path.DirectorySeparatorChar) + 1);
             ScadaObjForm form = new ScadaObjForm();
       form.DeserializeArray(path);
       // The loaded result is taken from the static ScadaObjForm.MyClassForm, not from the local

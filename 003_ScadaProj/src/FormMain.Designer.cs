@@ -330,6 +330,7 @@ namespace ScadaProj
             // toolStripControl
             // 
             this.toolStripControl.Dock = DockStyle.None;
+            this.toolStripControl.LayoutStyle = ToolStripLayoutStyle.VerticalStackWithOverflow;
             this.toolStripControl.Items.AddRange(new ToolStripItem[] {
             this.toolStripLabel1,
             this.btCH,

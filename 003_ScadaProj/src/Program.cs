@@ -20,9 +20,17 @@ namespace ScadaProj
             AppDomain.CurrentDomain.AssemblyResolve += CurrentDomain_AssemblyResolve;
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            if (App.Authorization) Application.Run(new FormMainConf());
-            else Application.Run(new FormMainConf());
+            Application.Run(MainForm());
             return 0;
+        }
+
+        /// <summary>
+        /// С включенной настройкой authorization открывается окно SCADA, иначе конфигуратор.
+        /// </summary>
+        internal static Form MainForm()
+        {
+            if (App.Authorization) return new FormMain();
+            else return new FormMainConf();
         }
 
         /// <summary>

@@ -422,9 +422,9 @@ namespace ScadaProj
 		
 		private void SaveImage(ref string path, string pathPrj, string name)
 		{
-			// Folder of the project file with its trailing backslash, e.g. "dir\proj.ext" gives
+			// Folder of the project file with its trailing separator, e.g. "dir\proj.ext" gives
 			// "dir\".
-			string pathPrjInFile = pathPrj.Substring(0, pathPrj.LastIndexOf("\\")+1);
+			string pathPrjInFile = pathPrj.Substring(0, pathPrj.LastIndexOf(System.IO.Path.DirectorySeparatorChar)+1);
 			// Only existing source files are copied; null or empty paths are left alone.
 			if(path != "" && System.IO.File.Exists(path) && path != pathPrj)
 			{

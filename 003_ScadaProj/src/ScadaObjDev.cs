@@ -1995,7 +1995,7 @@ namespace ScadaProj
         }
         private void SaveSound(ref string path, string pathPrj, string name)
         {
-            string prj = pathPrj.Substring(0, pathPrj.LastIndexOf("\\") + 1);
+            string prj = pathPrj.Substring(0, pathPrj.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1);
             // A missing file, an empty path or the project file itself leaves the path unchanged.
             // An existing copy is deleted and replaced.
             if (path != "" && System.IO.File.Exists(path) && path != pathPrj)

@@ -729,10 +729,10 @@ namespace ScadaProj
 
         private void SaveFile(ref String path, String pathPrj, String name)
         {
-            // The project's directory with its trailing backslash: "C:\p\a.prj" gives "C:\p\".
-            // With no backslash, LastIndexOf returns -1, the result is "", and the copies go to
+            // The project's directory with its trailing separator: "C:\p\a.prj" gives "C:\p\".
+            // With no separator, LastIndexOf returns -1, the result is "", and the copies go to
             // "file" under the current directory.
-            String pathDir = pathPrj.Substring(0, pathPrj.LastIndexOf("\\") + 1);
+            String pathDir = pathPrj.Substring(0, pathPrj.LastIndexOf(Path.DirectorySeparatorChar) + 1);
             // A null path also skips the copy, because File.Exists(null) is false.
             if (path != "" && System.IO.File.Exists(path) && path != pathPrj)
             {

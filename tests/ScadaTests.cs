@@ -1,0 +1,211 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using ScadaProj;
+using Xunit;
+
+// Mono's WinForms and settings are not safe across threads: test classes run one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace ScadaProj.Tests
+{
+    public class ScadaTests
+    {
+        /// <summary>
+        /// The SCADA window without its modal message window; the controls post their updates to
+        /// the WinForms context, pumped by Pump.
+        /// </summary>
+        private static FormMain NewForm()
+        {
+            NoMessageWindow();
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            return new FormMain(false);
+        }
+
+        /// <summary> A form built with its message window subscribes a modal one: drop it. </summary>
+        private static void NoMessageWindow()
+        {
+            typeof(MessageService).GetField("StartForm", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+        }
+
+        private static void Pump()
+        {
+            for (int i = 0; i < 5; i++) Application.DoEvents();
+        }
+
+        private static IEnumerable<T> All<T>(Control c)
+        {
+            foreach (Control child in c.Controls)
+            {
+                if (child is T) yield return (T)(object)child;
+                foreach (T t in All<T>(child)) yield return t;
+            }
+        }
+
+        private static ToolStripItem Item(Form form, string name)
+        {
+            return All<ToolStrip>(form).First(t => t.Items.ContainsKey(name)).Items[name];
+        }
+
+        private static void Click(Form form, params string[] names)
+        {
+            foreach (string name in names) Item(form, name).PerformClick();
+            Pump();
+        }
+
+        /// <summary> Reply of a detector to the read of R0..R9: CO type, status H, gas, temperature. </summary>
+        private static byte[] Reply(byte adr, byte statusH)
+        {
+            return new Modbus().getFirmCommand(3, new byte[] { 0x14, 0, 1, 0, adr, 0, 1, 0, 4, statusH, 0, 0, 0, 0, 12, 0, 23, 0, 20, 0, 50 }, adr);
+        }
+
+        [Fact]
+        public void ProjectNewSaveOpenRoundTrip()
+        {
+            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString(), "p.dat");
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            using (FormMain form = NewForm())
+            {
+                Click(form, "btCO", "btForm");
+                form.SaveProject(path);
+            }
+            using (FormMain form = NewForm())
+            {
+                form.OpenProject(path);
+                Pump();
+                TreeView tree = All<TreeView>(form).Single();
+                Assert.Equal(2, tree.Nodes.Count);
+                Assert.Equal("Сигнализатор CO", tree.Nodes[0].Nodes[0].Text);
+                Assert.Equal(1, All<UserControlSz>(form).Single().MyDev.Adr);
+                Click(form, "btNewProj");
+                Assert.Empty(tree.Nodes.Cast<TreeNode>().Single().Nodes);
+            }
+        }
+
+        [Fact]
+        public void ElementGoesToModelAndCanvasWithNextAddress()
+        {
+            using (FormMain form = NewForm())
+            {
+                Item(form, "tbNextAdr").Text = "5";
+                Click(form, "btCO", "btCO", "btBur");
+                List<UserControlSz> sz = All<UserControlSz>(form).ToList();
+                Assert.Equal(new byte[] { 5, 6 }, sz.Select(c => c.MyDev.Adr).OrderBy(a => a));
+                Assert.All(sz, c => Assert.Equal(c.MyDev.MyId, c.IdDev));
+                // БУР has no display control: it is in the model and the tree only.
+                Assert.Equal(3, All<TreeView>(form).Single().Nodes[0].Nodes.Count);
+                Assert.Equal("8", Item(form, "tbNextAdr").Text);
+            }
+        }
+
+        [Fact]
+        public void TreePickBuildsPropertiesAndApplyWritesBack()
+        {
+            using (FormMain form = NewForm())
+            {
+                Click(form, "btCO");
+                form.Show();
+                TreeView tree = All<TreeView>(form).Single();
+                tree.SelectedNode = tree.Nodes[0].Nodes[0];
+                pnProperties pn = All<pnProperties>(form).Single();
+                pn.Controls.Find("tbName", true)[0].Text = "Котельная";
+                pn.Controls.Find("tbAdr", true)[0].Text = "9";
+                ((Button)pn.Controls.Find("btApply", true)[0]).PerformClick();
+                Pump();
+                UserControlSz sz = All<UserControlSz>(form).Single();
+                Assert.Equal("Котельная", sz.MyDev.Name);
+                Assert.Equal(9, sz.Adr);
+                Assert.Equal("Котельная", tree.Nodes[0].Nodes[0].Text);
+            }
+        }
+
+        [Fact]
+        public void RunRoutesRepliesByAddressAndShowsAlarm()
+        {
+            using (FormMain form = NewForm())
+            {
+                Item(form, "tbNextAdr").Text = "5";
+                Click(form, "btCO", "btCH", "btRun");
+                List<ScadaObjDev> devs = All<UserControlSz>(form).Select(c => c.MyDev).OrderBy(d => d.Adr).ToList();
+                Assert.True(MessageService.ProjectRun && devs.All(d => d.Start));
+                // Only autonomous devices (InOutData) are polled.
+                Assert.Empty(CommonTools.listRun);
+                Click(form, "btStop");
+                Assert.False(MessageService.ProjectRun || devs.Any(d => d.Start) || CommonTools.listRun != null);
+
+                // As RUN lists them when autonomous; the replies come as Send hands them over.
+                devs.ForEach(d => d.InOutData = true);
+                CommonTools.listRun = devs;
+                Control status = All<UserControlSz>(form).Single(c => c.MyDev == devs[0]).Controls.Find("btStatus", true)[0];
+                form.ProcessData(Reply(5, 0x01));
+                Pump();
+                Assert.Equal(Color.Red, status.BackColor);
+                Assert.Equal("12", devs[0].SzGas);
+                Assert.Null(devs[1].DataBytes);
+                form.ProcessData(Reply(5, 0x00));
+                Pump();
+                Assert.Equal(Color.Green, status.BackColor);
+                CommonTools.listRun = null;
+            }
+        }
+
+        [Fact]
+        public void AuthorizationPicksTheMainWindow()
+        {
+            bool saved = App.Authorization;
+            try
+            {
+                App.Authorization = true;
+                using (Form form = Program.MainForm()) Assert.IsType<FormMain>(form);
+                App.Authorization = false;
+                using (Form form = Program.MainForm()) Assert.IsType<FormMainConf>(form);
+            }
+            finally
+            {
+                App.Authorization = saved;
+                NoMessageWindow();
+            }
+        }
+
+        [Fact]
+        public void AddDevAndGetObjUseTheElementsOwnId()
+        {
+            ArrayObj prj = new ArrayObj();
+            prj.MyForm.Add(new Size(10, 10), "w1");
+            prj.MyForm.Add(new Size(10, 10), "w2");
+            Guid w1 = prj.MyForm.Keys.First(), w2 = prj.MyForm.Keys.Last();
+            ScadaObjDev d1 = new ScadaObjDev(Size.Empty, "d1", w1) { MyId = Guid.NewGuid() };
+            ScadaObjDev d2 = new ScadaObjDev(Size.Empty, "d2", w1) { MyId = Guid.NewGuid() };
+            prj.AddDev(w1, d1);
+            prj.AddDev(w1, d2);
+            Assert.Same(d2, prj.GetObj(d2.MyId, w1));
+            Assert.Same(prj.MyForm[w2], prj.GetObj(w2, w1));
+        }
+
+        [Fact]
+        public void SaveCopiesMediaNextToTheProjectOnSlashPaths()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            string media = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".wav");
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(media, "x");
+            ArrayObj prj = new ArrayObj();
+            prj.MyForm.Add(new Size(10, 10), "w");
+            Guid w = prj.MyForm.Keys.First();
+            ScadaObjDev dev = new ScadaObjDev(Size.Empty, "d", w) { MyId = Guid.NewGuid(), PathFire = media };
+            ScadaObj obj = new ScadaObj(Size.Empty, Point.Empty, "o", w) { MyId = Guid.NewGuid(), PathImageAlertOn = media };
+            prj.AddDev(w, dev);
+            prj.AddDev(w, obj);
+            prj.MyForm[w].PathImage = media;
+            prj.SerializeArray(Path.Combine(dir, "p.dat"));
+            Assert.Equal(dir + Path.DirectorySeparatorChar, ArrayObj.PathPrj);
+            Assert.All(new[] { prj.MyForm[w].PathImage, dev.PathFire, obj.PathImageAlertOn },
+                p => Assert.True(p.StartsWith(dir) && File.Exists(p), p));
+        }
+    }
+}

@@ -9,9 +9,6 @@ using System.Windows.Forms;
 using ScadaProj;
 using Xunit;
 
-// Mono's WinForms and settings are not safe across threads: test classes run one after another.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace ScadaProj.Tests
 {
     public class ScadaTests
@@ -56,12 +53,6 @@ namespace ScadaProj.Tests
         {
             foreach (string name in names) Item(form, name).PerformClick();
             Pump();
-        }
-
-        /// <summary> Reply of a detector to the read of R0..R9: CO type, status H, gas, temperature. </summary>
-        private static byte[] Reply(byte adr, byte statusH)
-        {
-            return new Modbus().getFirmCommand(3, new byte[] { 0x14, 0, 1, 0, adr, 0, 1, 0, 4, statusH, 0, 0, 0, 0, 12, 0, 23, 0, 20, 0, 50 }, adr);
         }
 
         [Fact]
@@ -125,32 +116,35 @@ namespace ScadaProj.Tests
         }
 
         [Fact]
-        public void RunRoutesRepliesByAddressAndShowsAlarm()
+        public void RunPollsTheLineAndShowsAlarmUntilStop()
         {
+            using (DeviceStandIn line = new DeviceStandIn("5:co 7:ch"))
             using (FormMain form = NewForm())
             {
+                ScadaProj.Properties.Settings.Default.portName = line.Path;
+                form.Show();
                 Item(form, "tbNextAdr").Text = "5";
-                Click(form, "btCO", "btCH", "btRun");
-                List<ScadaObjDev> devs = All<UserControlSz>(form).Select(c => c.MyDev).OrderBy(d => d.Adr).ToList();
-                Assert.True(MessageService.ProjectRun && devs.All(d => d.Start));
-                // Only autonomous devices (InOutData) are polled.
-                Assert.Empty(CommonTools.listRun);
+                Click(form, "btCO");
+                Item(form, "tbNextAdr").Text = "7";
+                Click(form, "btCH");
+                List<UserControlSz> sz = All<UserControlSz>(form).OrderBy(c => c.MyDev.Adr).ToList();
+                // "Автономный (без БСУ-КЕ)": polled by the program itself.
+                sz.ForEach(c => c.MyDev.InOutData = true);
+                Func<int, Color> status = i => sz[i].Controls.Find("btStatus", true)[0].BackColor;
+                Func<Func<bool>, bool> until = done => { for (int i = 0; i < 300 && !done(); i++) { Thread.Sleep(50); Pump(); } return done(); };
+                line.Command("set 5 gas 35");
+                line.Command("bit 5 co1 1");
+                Click(form, "btRun");
+                Assert.True(MessageService.ProjectRun && sz.All(c => c.MyDev.Start));
+                Assert.Equal(sz.Select(c => c.MyDev), CommonTools.listRun);
+                Assert.True(until(() => status(0) == Color.Red && status(1) == Color.Green));
+                Assert.Equal("35", sz[0].MyDev.SzGas);
+                line.Command("bit 5 co1 0");
+                Assert.True(until(() => status(0) == Color.Green));
+                line.Command("mute 5");
+                Assert.True(until(() => status(0) == Color.Yellow && status(1) == Color.Green));
                 Click(form, "btStop");
-                Assert.False(MessageService.ProjectRun || devs.Any(d => d.Start) || CommonTools.listRun != null);
-
-                // As RUN lists them when autonomous; the replies come as Send hands them over.
-                devs.ForEach(d => d.InOutData = true);
-                CommonTools.listRun = devs;
-                Control status = All<UserControlSz>(form).Single(c => c.MyDev == devs[0]).Controls.Find("btStatus", true)[0];
-                form.ProcessData(Reply(5, 0x01));
-                Pump();
-                Assert.Equal(Color.Red, status.BackColor);
-                Assert.Equal("12", devs[0].SzGas);
-                Assert.Null(devs[1].DataBytes);
-                form.ProcessData(Reply(5, 0x00));
-                Pump();
-                Assert.Equal(Color.Green, status.BackColor);
-                CommonTools.listRun = null;
+                Assert.False(MessageService.ProjectRun || sz.Any(c => c.MyDev.Start) || CommonTools.listRun != null);
             }
         }
 

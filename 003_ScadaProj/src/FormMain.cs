@@ -334,7 +334,7 @@ namespace ScadaProj
         }
 
         /// <summary> Ответ уходит устройству, чей адрес он несет. </summary>
-        internal void ProcessData(byte[] data)
+        private void ProcessData(byte[] data)
         {
             this.InvokeEx(() =>
             {

@@ -27,6 +27,8 @@ namespace ScadaProj
             // appear without rebinding.
             MyTimer.Tick += new EventHandler(MyTimer_Tick);
             MyTimer.Start();
+            // The timer is no component of the form: it stops with it, or it ticks on a disposed grid.
+            FormClosed += (s, e) => MyTimer.Stop();
             // Column order 0..7 must match the case indexes in dataGridViewLog_CellValueNeeded, or
             // values land under the wrong header.
             dataGridViewLog.Columns.Add("0", "Дата (ПК)");

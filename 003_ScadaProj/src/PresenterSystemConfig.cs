@@ -68,9 +68,11 @@ namespace ScadaProj
         {
             SaveFileDialog dialog = new SaveFileDialog();
             dialog.Filter = "Файлы системы|*.data";
-            if (dialog.ShowDialog() == DialogResult.OK)
+            if (dialog.ShowDialog() == DialogResult.OK) SaveSystem(dialog.FileName);
+        }
+        internal void SaveSystem(string path)
+        {
             {
-                string path = dialog.FileName;                
                 SystemConf system = new SystemConf();
 
                 foreach (IAddDeviceConfig d in listDev)
@@ -91,21 +93,23 @@ namespace ScadaProj
         {
             OpenFileDialog dialog = new OpenFileDialog();
             dialog.Filter = "Файлы системы|*.data";
-            if (dialog.ShowDialog() == DialogResult.OK)
+            if (dialog.ShowDialog() == DialogResult.OK) OpenSystem(dialog.FileName);
+        }
+        internal void OpenSystem(string path)
+        {
             {
-               
+                SystemConf system = new SystemConf();
+                // DeSerialize returns the loaded instance; the one created above only serves to
+                // call it. A file it refuses leaves the current layout in place.
+                try { system = system.DeSerialize(path); }
+                catch (Exception ex) { MessageService.ShowError(ex.Message); return; }
+
                 // Resets the view and list so a loaded file replaces the current layout.
                 _view.Index = 0;
                 _view.AddSystemD = null;
                 listDev.Clear();
                 _view.Edit = new string[] { "Мастер" };
                 _view.AdrMaster = 1;
-               
-                string path = dialog.FileName;               
-                SystemConf system = new SystemConf();
-                // DeSerialize returns the loaded instance; the one created above only serves to
-                // call it.
-                system = system.DeSerialize(path);
                 AddDeviceConfig add = new AddDeviceConfig();
                 int x = 0, y = 0;
                 // A negative first coordinate is shifted so that it becomes 10, and the same shift
@@ -165,7 +169,7 @@ namespace ScadaProj
                                 else _view.AddSystemDevice(add, numPicture.line2);
                             }
 
-                            else if (listDev[0].LocationGetX + 250 == add.LocationGetX && listDev[0].LocationGetX + 200 == add.LocationGetY)
+                            else if (listDev[0].LocationGetX + 250 == add.LocationGetX && listDev[0].LocationGetY + 200 == add.LocationGetY)
                             {
                                 if (listDev[0].Radio == true) _view.AddSystemDevice(add, numPicture.r3);
                                 else _view.AddSystemDevice(add, numPicture.line3);
@@ -310,7 +314,7 @@ namespace ScadaProj
                                 else _view.AddSystemDevice(add, numPicture.line2);
                             }
 
-                            else if (listDev[0].LocationGetX + 250 == add.LocationGetX && listDev[0].LocationGetX + 200 == add.LocationGetY)
+                            else if (listDev[0].LocationGetX + 250 == add.LocationGetX && listDev[0].LocationGetY + 200 == add.LocationGetY)
                             {
                                 if (listDev[0].Radio == true) _view.AddSystemDevice(add, numPicture.r3);
                                 else _view.AddSystemDevice(add, numPicture.line3);
@@ -444,7 +448,7 @@ namespace ScadaProj
 
 
 
-                            if (i == listDev.Count && slave != listDev[0].Slave) listDev[0].SlaveColor = Color.Red;
+                            if (i == listDev.Count - 1 && slave != listDev[0].Slave) listDev[0].SlaveColor = Color.Red;
 
 
                             if (i != 0 && ((listDev[i].Type == TypeDev.bur || listDev[i].Type == TypeDev.brv) && listDev[i].Adr != (slave - 7))) listDev[i].AdrColor = Color.Red;
@@ -1404,7 +1408,10 @@ namespace ScadaProj
         {
             MessageNewProj mes = new MessageNewProj();
             DialogResult result = mes.ShowDialog();
-            if (result == DialogResult.OK)
+            if (result == DialogResult.OK) ClearSystem();
+        }
+        internal void ClearSystem()
+        {
             {
                 // Unlike loading, clearing also resets indexMaster.
                 indexMaster = 0;

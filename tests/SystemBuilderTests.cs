@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.Serialization.Formatters.Binary;
+using System.Threading;
 using System.Windows.Forms;
 using ControlLibrary;
 using Xunit;
@@ -14,14 +15,15 @@ namespace ScadaProj.Tests
     /// "Построение системы": FormSystemConfig with its PresenterSystemConfig, driven as the user
     /// does it (toolbar device, role in the combo, click on the panel, the form's buttons).
     /// </summary>
-    [Collection("SystemBuilder")]
     public class SystemBuilderTests
     {
-        // Run after the parallel tests: a FormMainConf() made there listens to MessageService and
-        // would open the modal message window on the first refusal here.
-        [CollectionDefinition("SystemBuilder", DisableParallelization = true)]
-        public class Sequential { }
-        public SystemBuilderTests() => typeof(MessageService).GetField("StartForm", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+        // A FormMainConf() made by an earlier test listens to MessageService and would open the
+        // modal message window on the first refusal here.
+        public SystemBuilderTests()
+        {
+            typeof(MessageService).GetField("StartForm", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            MessageService.ArrayMessage.Clear();
+        }
 
         static object Field(object o, string name) => o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
         static void Raise(object o, Type t, string ev, EventArgs e) => t.GetMethod("On" + ev, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, new object[] { e });
@@ -169,6 +171,53 @@ namespace ScadaProj.Tests
             File.Delete(path);
             Assert.True(Told("Недопустимый тип в файле конфигурации: System.Collections.ArrayList"));
             Assert.Equal(before, Diagram(f));
+        }
+    
+        static bool Until(Func<bool> done)
+        {
+            for (int i = 0; i < 200 && !done(); i++) { Application.DoEvents(); Thread.Sleep(50); }
+            return done();
+        }
+
+        // "ADR TYPE waiting|- R0..R33" of the stand-in's device at adr, or "error ..." if none answers there
+        static string[] Show(DeviceStandIn line, int adr) => line.Command("show " + adr).Split(' ');
+
+        [Fact]
+        public void ConfigureGivesEachDeviceItsAddressAndRadio()
+        {
+            SynchronizationContext ui = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            using (DeviceStandIn line = new DeviceStandIn("40:co 41:ch"))
+            using (FormSystemConfig f = new FormSystemConfig())
+            {
+                Assert.True(App.SetConf(line.Path, "115200", "8", "Чет", 10, 2, 1200, 800, ""));
+                Place(f, "toolStripButtonSzCO", "Радио мастер", 20, 50);
+                AddDeviceConfig master = Devices(f)[0];
+                master.NumR = 5;
+                master.PowerR = 1;
+                Place(f, "toolStripButtonSzCH", "Ведомый");
+                TextBox log = (TextBox)Field(f, "tbLog");
+
+                line.Command("wait 40");
+                Press(f, "btStart");
+                Assert.True(Until(() => Show(line, 1)[1] == "co"));
+                Assert.Equal(new[] { "0001", "0202", "0105" }, new[] { Show(line, 1)[4], Show(line, 1)[15], Show(line, 1)[16] });
+                Assert.True(Until(() => log.Text.Contains("crc<-1 3 20 ")));
+                Assert.Contains("crc->0 16 0 30 0 4 8 0 1 170 204 1 5 2 2 ", log.Text);
+
+                Press(f, "btConfNext");
+                line.Command("wait 41");
+                Assert.True(Until(() => Show(line, 2)[1] == "ch"));
+                Assert.Equal(new[] { "0102", "0000", "0105" }, new[] { Show(line, 2)[4], Show(line, 2)[15], Show(line, 2)[16] });
+                Assert.True(Until(() => f.Status == "Настройка ch с адресом 2"));
+
+                Press(f, "btConfBeck");
+                Assert.True(Until(() => f.Status == "Настройка co с адресом 1" && master.FocusColor));
+                Press(f, "btCancel");
+                Assert.True(f.EnabledControl);
+                Assert.True(Until(() => log.Text.EndsWith("Port is closed..._\r\n")));
+            }
+            SynchronizationContext.SetSynchronizationContext(ui);
         }
     }
 }

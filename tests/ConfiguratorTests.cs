@@ -1,10 +1,10 @@
 using System;
 using System.Drawing;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
+using static ScadaProj.Tests.Ui;
 
 namespace ScadaProj.Tests
 {
@@ -14,23 +14,6 @@ namespace ScadaProj.Tests
     /// </summary>
     public class ConfiguratorTests
     {
-        internal static T Get<T>(object form, string name) =>
-            (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-
-        /// <summary>
-        /// Runs the form's message loop until the condition holds (false after 15 s).
-        /// </summary>
-        internal static bool Pump(Func<bool> until)
-        {
-            for (int i = 0; i < 1500; i++)
-            {
-                Application.DoEvents();
-                if (until()) return true;
-                Thread.Sleep(10);
-            }
-            return false;
-        }
-
         static FormMainConf Open(string port)
         {
             FormMainConf form = new FormMainConf(false);
@@ -157,6 +140,7 @@ namespace ScadaProj.Tests
                 AddTile(form, 2, 5);
                 AddTile(form, 0, 12);
                 AddTile(form, 4, 20);
+                AddTile(form, 5, 30);
                 Panel panel = Get<Panel>(form, "panelDev");
                 Func<int, string, Control> tile = (i, name) => panel.Controls[i].Controls.Find(name, true)[0];
                 Click(form, "btStart");

@@ -19,15 +19,9 @@ namespace ScadaProj.Tests
         /// </summary>
         private static FormMain NewForm()
         {
-            NoMessageWindow();
+            Ui.NoMessageWindow();
             SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             return new FormMain(false);
-        }
-
-        /// <summary> A form built with its message window subscribes a modal one: drop it. </summary>
-        private static void NoMessageWindow()
-        {
-            typeof(MessageService).GetField("StartForm", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
         }
 
         private static void Pump()
@@ -162,7 +156,7 @@ namespace ScadaProj.Tests
             finally
             {
                 App.Authorization = saved;
-                NoMessageWindow();
+                Ui.NoMessageWindow();
             }
         }
 

@@ -13,6 +13,7 @@ namespace ScadaProj.Tests
             ScadaProj.Properties.Settings.Default.countSend = 4;
             using (FormMainConf form = new FormMainConf())
             {
+                Ui.NoMessageWindow();
                 Assert.Equal("/dev/ttyS7", App.SPort.PortName);
                 Assert.Equal(115200, App.SPort.BaudRate);
                 Assert.Equal(System.IO.Ports.Parity.Even, App.SPort.Parity);

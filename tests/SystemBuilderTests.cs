@@ -17,15 +17,13 @@ namespace ScadaProj.Tests
     /// </summary>
     public class SystemBuilderTests
     {
-        // A FormMainConf() made by an earlier test listens to MessageService and would open the
-        // modal message window on the first refusal here.
         public SystemBuilderTests()
         {
-            typeof(MessageService).GetField("StartForm", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            Ui.NoMessageWindow();
             MessageService.ArrayMessage.Clear();
         }
 
-        static object Field(object o, string name) => o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        static object Field(object o, string name) => Ui.Get<object>(o, name);
         static void Raise(object o, Type t, string ev, EventArgs e) => t.GetMethod("On" + ev, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, new object[] { e });
         static void Press(FormSystemConfig f, string button) => ((ToolStripButton)Field(f, button)).PerformClick();
         static void ClickTile(AddDeviceConfig d) => Raise(d, typeof(Control), "Click", EventArgs.Empty);
@@ -172,12 +170,6 @@ namespace ScadaProj.Tests
             Assert.True(Told("Недопустимый тип в файле конфигурации: System.Collections.ArrayList"));
             Assert.Equal(before, Diagram(f));
         }
-    
-        static bool Until(Func<bool> done)
-        {
-            for (int i = 0; i < 200 && !done(); i++) { Application.DoEvents(); Thread.Sleep(50); }
-            return done();
-        }
 
         // "ADR TYPE waiting|- R0..R33" of the stand-in's device at adr, or "error ..." if none answers there
         static string[] Show(DeviceStandIn line, int adr) => line.Command("show " + adr).Split(' ');
@@ -200,22 +192,22 @@ namespace ScadaProj.Tests
 
                 line.Command("wait 40");
                 Press(f, "btStart");
-                Assert.True(Until(() => Show(line, 1)[1] == "co"));
+                Assert.True(Ui.Pump(() => Show(line, 1)[1] == "co"));
                 Assert.Equal(new[] { "0001", "0202", "0105" }, new[] { Show(line, 1)[4], Show(line, 1)[15], Show(line, 1)[16] });
-                Assert.True(Until(() => log.Text.Contains("crc<-1 3 20 ")));
+                Assert.True(Ui.Pump(() => log.Text.Contains("crc<-1 3 20 ")));
                 Assert.Contains("crc->0 16 0 30 0 4 8 0 1 170 204 1 5 2 2 ", log.Text);
 
                 Press(f, "btConfNext");
                 line.Command("wait 41");
-                Assert.True(Until(() => Show(line, 2)[1] == "ch"));
+                Assert.True(Ui.Pump(() => Show(line, 2)[1] == "ch"));
                 Assert.Equal(new[] { "0102", "0000", "0105" }, new[] { Show(line, 2)[4], Show(line, 2)[15], Show(line, 2)[16] });
-                Assert.True(Until(() => f.Status == "Настройка ch с адресом 2"));
+                Assert.True(Ui.Pump(() => f.Status == "Настройка ch с адресом 2"));
 
                 Press(f, "btConfBeck");
-                Assert.True(Until(() => f.Status == "Настройка co с адресом 1" && master.FocusColor));
+                Assert.True(Ui.Pump(() => f.Status == "Настройка co с адресом 1" && master.FocusColor));
                 Press(f, "btCancel");
                 Assert.True(f.EnabledControl);
-                Assert.True(Until(() => log.Text.EndsWith("Port is closed..._\r\n")));
+                Assert.True(Ui.Pump(() => log.Text.EndsWith("Port is closed..._\r\n")));
             }
             SynchronizationContext.SetSynchronizationContext(ui);
         }

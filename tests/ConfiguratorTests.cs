@@ -65,16 +65,36 @@ namespace ScadaProj.Tests
         }
 
         [Fact]
-        public void PortErrorReachesTheMessages()
+        public void PortErrorReachesTheMessageWindow()
         {
-            using (FormMainConf form = Open("/tmp/no-such-port"))
+            string shown = null;
+            System.Windows.Forms.Timer close = new System.Windows.Forms.Timer { Interval = 100 };
+            close.Tick += (o, e) =>
             {
-                Get<TabControl>(form, "tabControl1").SelectedIndex = 1;
-                Get<Button>(form, "btRead").PerformClick();
-                Assert.True(Pump(() => LastMessage.Contains("ERROR: невозможно открыть /tmp/no-such-port порт")));
+                foreach (FormMessage f in Application.OpenForms.OfType<FormMessage>().ToList())
+                {
+                    shown = Get<RichTextBox>(f, "txtMessage").Text;
+                    f.Close();
+                }
+            };
+            close.Start();
+            try
+            {
+                using (FormMainConf form = new FormMainConf())
+                {
+                    form.Show();
+                    App.SetConf("/tmp/no-such-port", "115200", "8", "Чет", 10, 2, 5000, 5000, "");
+                    Get<TabControl>(form, "tabControl1").SelectedIndex = 1;
+                    Get<Button>(form, "btRead").PerformClick();
+                    Assert.True(Pump(() => shown != null && shown.Contains("ERROR: невозможно открыть /tmp/no-such-port порт")));
+                }
+            }
+            finally
+            {
+                close.Stop();
+                NoMessageWindow();
             }
         }
-    
 
         [Fact]
         public void AddPutsATileForEachTypeAndRefusesUnknownDuplicateAndNoSelection()

@@ -14,6 +14,7 @@ namespace ScadaProj
         private Guid idForm;                            // окно, показанное в "Система"
         private Dictionary<Guid, pnForm> canvas = new Dictionary<Guid, pnForm>(); // холст каждого окна
         private Send send;                              // опрос RUN
+        private List<ScadaObjDev> vega = new List<ScadaObjDev>(); // серверы Vega, подключенные RUN
         private FormMessage FMess;                      // окно сообщений
         private Point mouse;                            // последняя позиция мыши при перемещении
 
@@ -294,7 +295,8 @@ namespace ScadaProj
         #region RUN / STOP
 
         /// <summary>
-        /// Опрос устройств проекта, передающих данные (InOutData), по последовательному порту.
+        /// Опрос устройств проекта, передающих данные (InOutData), по последовательному порту;
+        /// подключение серверов Vega (в потоке UI: ApiWebVega берет его контекст).
         /// </summary>
         private void Run()
         {
@@ -303,6 +305,8 @@ namespace ScadaProj
             CommonTools.listRun = Devices.Where(d => d.InOutData).ToList();
             MessageService.ProjectRun = true;
             Block(true);
+            vega = Devices.Where(d => d.TypeDevice == TypeObjScada.LoRaWanServer).ToList();
+            foreach (ScadaObjDev server in vega) { server.EventWebVegaDataRX += VegaRX; server.ConnectWebVega(); }
             if (CommonTools.listRun.Count == 0) return;
             if (!App.SetConf()) { MessageService.ShowExclamation("COM порт не настроен"); return; }
             // Ошибки и окончание опроса, уже остановленного STOP, не касаются нового.
@@ -317,6 +321,8 @@ namespace ScadaProj
         {
             if (send != null) send.Cancel = true;
             send = null;
+            foreach (ScadaObjDev server in vega) { server.EventWebVegaDataRX -= VegaRX; server.CloseConnectWebVega(); }
+            vega.Clear();
             MessageService.ProjectRun = false;
             foreach (ScadaObjDev dev in Devices) dev.Start = false;
             CommonTools.listRun = null;
@@ -330,6 +336,17 @@ namespace ScadaProj
             {
                 pn.BlockLocation = run;
                 foreach (IUserControl c in pn.ControlsUser) c.BlockLocation = run;
+            }
+        }
+
+        /// <summary> rx сервера Vega уходит его LoRa-элементам с теми же DevEui и шлюзом. </summary>
+        private void VegaRX(object sender, RX rx)
+        {
+            foreach (ScadaObjDev dev in Devices.Where(d => d.IdInDev == ((ScadaObjDev)sender).MyId && d.DevEui == rx.devEui && d.GatewayId == rx.gatewayId))
+            {
+                dev.NewLoraEvent(rx);
+                // Защелка тревоги снимается, если последний кадр ее больше не несет.
+                dev.NewLoraEventChekAlert(false);
             }
         }
 

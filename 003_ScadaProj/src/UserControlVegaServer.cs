@@ -181,6 +181,8 @@ namespace ScadaProj
                 tbIP.Text = MyDev.Ip;
                 tbPort.Text = MyDev.Port;
 
+                // Each refresh after Apply comes here again: one subscription, or each line shows twice.
+                MyDev.EventWebVegaConsole -= MyDev_EventWebVegaConsole;
                 MyDev.EventWebVegaConsole += MyDev_EventWebVegaConsole;
                 // Attached in the same post, after MyDev is set, so the Disposed handler always
                 // has a model to unsubscribe from and the model stops posting into a disposed text

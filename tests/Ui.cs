@@ -17,11 +17,11 @@ namespace ScadaProj.Tests
             (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
 
         /// <summary>
-        /// Runs the message loop until the condition holds (false after 15 s).
+        /// Runs the message loop until the condition holds (false after the given seconds).
         /// </summary>
-        internal static bool Pump(Func<bool> until)
+        internal static bool Pump(Func<bool> until, int seconds = 15)
         {
-            for (int i = 0; i < 1500; i++)
+            for (int i = 0; i < seconds * 100; i++)
             {
                 Application.DoEvents();
                 if (until()) return true;

@@ -213,7 +213,8 @@ namespace ScadaProj.Tests
                 line.Command("wait 30");
                 ((NumericUpDown)tile(1, "numericUpDownNextAdr")).Value = 40;
                 ((Button)tile(1, "btSetAdr")).PerformClick();
-                Assert.True(Pump(() => tile(1, "txtAdr").Text == "40-47"));
+                // Eight hand-outs with their reads take some 24 s, about as long as one wait lasts.
+                Assert.True(Pump(() => tile(1, "txtAdr").Text == "40-47") || Pump(() => tile(1, "txtAdr").Text == "40-47"));
                 Assert.Equal("20:bur 21:bur 22:bur 23:bur 24:bur 25:bur 26:bur 27:bur 40:brv 41:brv 42:brv 43:brv 44:brv 45:brv 46:brv 47:brv", line.Command("list"));
                 Click(form, "btStop");
                 string help = null;

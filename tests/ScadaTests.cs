@@ -17,7 +17,7 @@ namespace ScadaProj.Tests
         /// The SCADA window without its modal message window; the controls post their updates to
         /// the WinForms context, pumped by Pump.
         /// </summary>
-        private static FormMain NewForm()
+        internal static FormMain NewForm()
         {
             Ui.NoMessageWindow();
             SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
@@ -29,7 +29,7 @@ namespace ScadaProj.Tests
             for (int i = 0; i < 5; i++) Application.DoEvents();
         }
 
-        private static IEnumerable<T> All<T>(Control c)
+        internal static IEnumerable<T> All<T>(Control c)
         {
             foreach (Control child in c.Controls)
             {
@@ -43,7 +43,7 @@ namespace ScadaProj.Tests
             return All<ToolStrip>(form).First(t => t.Items.ContainsKey(name)).Items[name];
         }
 
-        private static void Click(Form form, params string[] names)
+        internal static void Click(Form form, params string[] names)
         {
             foreach (string name in names) Item(form, name).PerformClick();
             Pump();

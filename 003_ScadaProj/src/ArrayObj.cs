@@ -238,10 +238,10 @@ namespace ScadaProj
     // Методы для создания таблицы событий конкретного устройства
     public void SerializeArray(string path)
     {
-      MyForm.SerializeArray(path);
       // Keeps the folder with its trailing separator, e.g. "D:\p\a.prj" gives "D:\p\". A path with
-      // no separator gives "".
+      // no separator gives "". Set before writing: the elements write their media paths under it.
       PathPrj = path.Substring(0, path.LastIndexOf(Path.DirectorySeparatorChar) + 1);
+      MyForm.SerializeArray(path);
     }
 
 

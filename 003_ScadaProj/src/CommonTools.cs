@@ -225,6 +225,25 @@ namespace ScadaProj
         #endregion
         #region работа с гридом
         /// <summary>
+        /// DataGridView will not hide the row holding the current cell (.NET), nor, under Mono, the
+        /// row at its binding position even with no current cell. That position moves first to the
+        /// next row, whose test is still ahead, or from the last row to a row left shown; with no
+        /// such row the row stays shown.
+        /// </summary>
+        private static void HideRow(DataGridView grid, int i)
+        {
+            if (grid.DataSource != null && grid.BindingContext[grid.DataSource, grid.DataMember].Position == i)
+            {
+                DataGridViewRow next = i + 1 < grid.RowCount ? grid.Rows[i + 1] : grid.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => r.Visible && r.Index != i);
+                if (next == null) return;
+                next.Visible = true;
+                grid.CurrentCell = next.Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+            }
+            grid.CurrentCell = null;
+            grid.Rows[i].Visible = false;
+        }
+
+        /// <summary>
         /// A row is shown if any cell's text contains textFind (case-sensitive), and hidden
         /// otherwise. An empty textFind shows every row with a non-null cell. Rows whose cells are
         /// all null keep their previous visibility.
@@ -244,10 +263,7 @@ namespace ScadaProj
                         }
                         else
                         {
-                            // DataGridView will not hide the row holding the current cell, so the
-                            // current cell is cleared first.
-                            FindDataGridView.CurrentCell = null;
-                            FindDataGridView.Rows[i].Visible = false;
+                            HideRow(FindDataGridView, i);
                         }
                     }
             }
@@ -286,8 +302,7 @@ namespace ScadaProj
                             }
                             else
                             {
-                                FindDataGridView.CurrentCell = null;
-                                FindDataGridView.Rows[i].Visible = false;
+                                HideRow(FindDataGridView, i);
                             }
                         }
             }
@@ -313,8 +328,7 @@ namespace ScadaProj
                         }
                         else
                         {
-                            FindDataGridView.CurrentCell = null;
-                            FindDataGridView.Rows[i].Visible = false;
+                            HideRow(FindDataGridView, i);
                         }
                     }
             }

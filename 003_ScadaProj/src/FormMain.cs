@@ -49,6 +49,7 @@ namespace ScadaProj
             tvMain.AfterSelect += tvMain_AfterSelect;
             tvMain.KeyDown += (s, e) => { if (e.KeyCode == Keys.Delete && tvMain.SelectedNode != null) DelElement(NodeForm(tvMain.SelectedNode), (Guid)tvMain.SelectedNode.Tag); };
             FormClosed += (s, e) => Stop();
+            FormClosed += (s, e) => MessageService.SaveAsXml();
             NewProject();
         }
 
@@ -76,6 +77,7 @@ namespace ScadaProj
         {
             ArrayObj prj = new ArrayObj();
             prj.MyForm.Add(gbSystem.DisplayRectangle.Size, btForm.Text);
+            prj.MyForm.Values.First().StartForm = true;
             ShowProject(prj);
         }
 
@@ -303,6 +305,7 @@ namespace ScadaProj
             CommonTools.listRun = Devices.Where(d => d.InOutData).ToList();
             MessageService.ProjectRun = true;
             Block(true);
+            LinkRun();
             if (CommonTools.listRun.Count == 0) return;
             if (!App.SetConf()) { MessageService.ShowExclamation("COM порт не настроен"); return; }
             // Ошибки и окончание опроса, уже остановленного STOP, не касаются нового.
@@ -321,6 +324,7 @@ namespace ScadaProj
             foreach (ScadaObjDev dev in Devices) dev.Start = false;
             CommonTools.listRun = null;
             Block(false);
+            UnlinkRun();
         }
 
         /// <summary> Во время опроса контролы не перемещаются. </summary>

@@ -460,7 +460,7 @@ namespace ScadaProj
 				    {
 				        NewEventForm(this, true);
 				        break;
-				    }else if(i == (sender as DevAlert).Count -1 && (sender as DevAlert)[i].Alert == false)
+				    }else if(i == (sender as DevAlert).Count -1)
 				    {
 				        NewEventForm(this, false);
 				    }

@@ -306,8 +306,8 @@ namespace ScadaProj
             }
         }
         /// <summary>
-        /// This turns statusH/statusL into alert flags. A log message goes out only when a flag
-        /// changes, but the sound event fires on every call while an alarm bit stays set.
+        /// This turns statusH/statusL into alert flags. A log message and the sound event go out
+        /// only when a flag changes.
         /// </summary>
         private void ReadStatus()
         {
@@ -375,9 +375,9 @@ namespace ScadaProj
                         {
                             message.Message = "Состояние клапана(закрыт)";
                             if (NewEventLog != null && !AlertValveClose) NewEventLog(this, message);
-                            AlertValveClose = true;
                             MySound = new DevSound() { NameDev = Name, Message = "КЛАПАН ЗАКРЫТ", Path = PathValve };
-                            if (EventSound != null) EventSound.Invoke(this, MySound);
+                            if (EventSound != null && !AlertValveClose) EventSound.Invoke(this, MySound);
+                            AlertValveClose = true;
                         }
                         else if ((statusH >> 4 & 0x01) == 0)
                         {
@@ -389,9 +389,9 @@ namespace ScadaProj
                         {
                             message.Message = "Срабатывание Порог 1 СН";
                             if (NewEventLog != null && !AlertCH1) NewEventLog(this, message);
-                            AlertCH1 = true;
                             MySound = new DevSound() { NameDev = Name, Message = "ПОРОГ 1", Path = PathGas1 };
-                            if (EventSound != null) EventSound.Invoke(this, MySound);
+                            if (EventSound != null && !AlertCH1) EventSound.Invoke(this, MySound);
+                            AlertCH1 = true;
                         }
                         else if ((statusH >> 5 & 0x01) == 0)
                         {
@@ -403,9 +403,9 @@ namespace ScadaProj
                         {
                             message.Message = "Срабатывание Порог 2 СН";
                             if (NewEventLog != null && !AlertCH2) NewEventLog(this, message);
-                            AlertCH2 = true;
                             MySound = new DevSound() { NameDev = Name, Message = "ПОРОГ 2", Path = PathGas2 };
-                            if (EventSound != null) EventSound.Invoke(this, MySound);
+                            if (EventSound != null && !AlertCH2) EventSound.Invoke(this, MySound);
+                            AlertCH2 = true;
                         }
                         else if ((statusH >> 6 & 0x01) == 0)
                         {
@@ -429,9 +429,9 @@ namespace ScadaProj
                         {
                             message.Message = "Пожар";
                             if (NewEventLog != null && !AlertFire) NewEventLog(this, message);
-                            AlertFire = true;
                             MySound = new DevSound() { NameDev = Name, Message = "ПОЖАР", Path = PathFire };
-                            if (EventSound != null) EventSound.Invoke(this, MySound);
+                            if (EventSound != null && !AlertFire) EventSound.Invoke(this, MySound);
+                            AlertFire = true;
                         }
                         else if ((statusL & 0x01) == 0)
                         {
@@ -443,9 +443,9 @@ namespace ScadaProj
                         {
                             message.Message = "Внешний контакт";
                             if (NewEventLog != null && !AlertTriger) NewEventLog(this, message);
-                            AlertTriger = true;
                             MySound = new DevSound() { NameDev = Name, Message = "ВНЕШНИЙ", Path = PathIn };
-                            if (EventSound != null) EventSound.Invoke(this, MySound);
+                            if (EventSound != null && !AlertTriger) EventSound.Invoke(this, MySound);
+                            AlertTriger = true;
                         }
                         else if ((statusL >> 1 & 0x01) == 0)
                         {
@@ -481,9 +481,9 @@ namespace ScadaProj
                         {
                             message.Message = "Срабатывание Порог 1 СO";
                             if (NewEventLog != null && !AlertCO1) NewEventLog(this, message);
-                            AlertCO1 = true;
                             MySound = new DevSound() { NameDev = Name, Message = "ПОРОГ 1", Path = PathGas1 };
-                            if (EventSound != null) EventSound.Invoke(this, MySound);
+                            if (EventSound != null && !AlertCO1) EventSound.Invoke(this, MySound);
+                            AlertCO1 = true;
                         }
                         else if ((statusL >> 4 & 0x01) == 0)
                         {
@@ -495,9 +495,9 @@ namespace ScadaProj
                         {
                             message.Message = "Срабатывание Порог 2 СO";
                             if (NewEventLog != null && !AlertCO2) NewEventLog(this, message);
-                            AlertCO2 = true;
                             MySound = new DevSound() { NameDev = Name, Message = "ПОРОГ 2", Path = PathGas2 };
-                            if (EventSound != null) EventSound.Invoke(this, MySound);
+                            if (EventSound != null && !AlertCO2) EventSound.Invoke(this, MySound);
+                            AlertCO2 = true;
                         }
                         else if ((statusL >> 5 & 0x01) == 0)
                         {
@@ -565,9 +565,9 @@ namespace ScadaProj
                         {
                             message.Message = "Срабатывание ПОРОГ 1 CO";
                             if (NewEventLog != null && !AlertCO1) NewEventLog(this, message);
-                            AlertCO1 = true;
                             MySound = new DevSound() { NameDev = Name, Message = "ПОРОГ 1", Path = PathGas1 };
-                            if (EventSound != null) EventSound.Invoke(this, MySound);
+                            if (EventSound != null && !AlertCO1) EventSound.Invoke(this, MySound);
+                            AlertCO1 = true;
                         }
                         else if ((statusH & 0x01) == 0)
                         {
@@ -579,9 +579,9 @@ namespace ScadaProj
                         {
                             message.Message = "Срабатывание ПОРОГ 2 CO";
                             if (NewEventLog != null && !AlertCO2) NewEventLog(this, message);
-                            AlertCO2 = true;
                             MySound = new DevSound() { NameDev = Name, Message = "ПОРОГ 2", Path = PathGas2 };
-                            if (EventSound != null) EventSound.Invoke(this, MySound);
+                            if (EventSound != null && !AlertCO2) EventSound.Invoke(this, MySound);
+                            AlertCO2 = true;
                         }
                         else if ((statusH >> 1 & 0x01) == 0)
                         {
@@ -617,9 +617,9 @@ namespace ScadaProj
                         {
                             message.Message = "Состояние клапана(закрыт)";
                             if (NewEventLog != null && !AlertValveClose) NewEventLog(this, message);
-                            AlertValveClose = true;
                             MySound = new DevSound() { NameDev = Name, Message = "КЛАПАН ЗАКРЫТ", Path = PathValve };
-                            if (EventSound != null) EventSound.Invoke(this, MySound);
+                            if (EventSound != null && !AlertValveClose) EventSound.Invoke(this, MySound);
+                            AlertValveClose = true;
                         }
                         else if ((statusH >> 4 & 0x01) == 0)
                         {
@@ -631,9 +631,9 @@ namespace ScadaProj
                         {
                             message.Message = "Срабатывание Порог 1 СН";
                             if (NewEventLog != null && !AlertCH1) NewEventLog(this, message);
-                            AlertCH1 = true;
                             MySound = new DevSound() { NameDev = Name, Message = "ПОРОГ 1", Path = PathGas1 };
-                            if (EventSound != null) EventSound.Invoke(this, MySound);
+                            if (EventSound != null && !AlertCH1) EventSound.Invoke(this, MySound);
+                            AlertCH1 = true;
                         }
                         else if ((statusH >> 5 & 0x01) == 0)
                         {
@@ -645,9 +645,9 @@ namespace ScadaProj
                         {
                             message.Message = "Срабатывание Порог 2 СН";
                             if (NewEventLog != null && !AlertCH2) NewEventLog(this, message);
-                            AlertCH2 = true;
                             MySound = new DevSound() { NameDev = Name, Message = "ПОРОГ 2", Path = PathGas2 };
-                            if (EventSound != null) EventSound.Invoke(this, MySound);
+                            if (EventSound != null && !AlertCH2) EventSound.Invoke(this, MySound);
+                            AlertCH2 = true;
                         }
                         else if ((statusH >> 6 & 0x01) == 0)
                         {
@@ -660,9 +660,9 @@ namespace ScadaProj
                         {
                             message.Message = "Дымовой датчик";
                             if (NewEventLog != null && !AlertFire) NewEventLog(this, message);
-                            AlertFire = true;
                             MySound = new DevSound() { NameDev = Name, Message = "ПОЖАР", Path = PathFire };
-                            if (EventSound != null) EventSound.Invoke(this, MySound);
+                            if (EventSound != null && !AlertFire) EventSound.Invoke(this, MySound);
+                            AlertFire = true;
                         }
                         else if ((statusL & 0x01) == 0)
                         {
@@ -674,9 +674,9 @@ namespace ScadaProj
                         {
                             message.Message = "Внешний контакт";
                             if (NewEventLog != null && !AlertTriger) NewEventLog(this, message);
-                            AlertTriger = true;
                             MySound = new DevSound() { NameDev = Name, Message = "ВНЕШНИЙ", Path = PathIn };
-                            if (EventSound != null) EventSound.Invoke(this, MySound);
+                            if (EventSound != null && !AlertTriger) EventSound.Invoke(this, MySound);
+                            AlertTriger = true;
                         }
                         else if ((statusL >> 1 & 0x01) == 0)
                         {
@@ -2713,7 +2713,7 @@ namespace ScadaProj
         /// </summary>
         private void ShowMessage(string message, byte code)
         {
-            if (MessageService.ProjectRun && dataEventSlave.Flag != 0 && (code == 0 || code == 2 || code == 3 || code == 4 || code == 5 || code == 8 || code == 9 || code == 10 || code == 11 || code == 24 || code == 25 || code == 33 ||
+            if (MessageService.ProjectRun && DataEvent.Flag != 0 && (code == 0 || code == 2 || code == 3 || code == 4 || code == 5 || code == 8 || code == 9 || code == 10 || code == 11 || code == 24 || code == 25 || code == 33 ||
                 code == 38 || code == 39 || code == 40 || code == 41 || code == 63 || code == 67 || code == 72 || code == 74))
             {
                 MessageService.ShowAlert(message);

@@ -209,6 +209,16 @@ namespace ScadaProj
             Name = MyTxt.Name;
             Dev = MyTxt.TypeDevice;
             SizeText = MyTxt.SizeText;
+            MyTxt.NewEventForm -= MyTxt_NewEventForm;
+            MyTxt.NewEventForm += MyTxt_NewEventForm;
+        }
+
+        /// <summary>
+        /// Кнопка перехода: тревога устройства на окне, куда она ведет.
+        /// </summary>
+        private void MyTxt_NewEventForm(object sender, bool alert)
+        {
+            this.InvokeEx(() => txtText.BackColor = alert ? Color.Red : SystemColors.Window);
         }
 
         /// <summary>

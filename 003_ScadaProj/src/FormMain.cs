@@ -50,6 +50,7 @@ namespace ScadaProj
             tvMain.AfterSelect += tvMain_AfterSelect;
             tvMain.KeyDown += (s, e) => { if (e.KeyCode == Keys.Delete && tvMain.SelectedNode != null) DelElement(NodeForm(tvMain.SelectedNode), (Guid)tvMain.SelectedNode.Tag); };
             FormClosed += (s, e) => Stop();
+            FormClosed += (s, e) => MessageService.SaveAsXml();
             NewProject();
         }
 
@@ -77,6 +78,7 @@ namespace ScadaProj
         {
             ArrayObj prj = new ArrayObj();
             prj.MyForm.Add(gbSystem.DisplayRectangle.Size, btForm.Text);
+            prj.MyForm.Values.First().StartForm = true;
             ShowProject(prj);
         }
 
@@ -307,6 +309,7 @@ namespace ScadaProj
             Block(true);
             vega = Devices.Where(d => d.TypeDevice == TypeObjScada.LoRaWanServer).ToList();
             foreach (ScadaObjDev server in vega) { server.EventWebVegaDataRX += VegaRX; server.ConnectWebVega(); }
+            LinkRun();
             if (CommonTools.listRun.Count == 0) return;
             if (!App.SetConf()) { MessageService.ShowExclamation("COM порт не настроен"); return; }
             // Ошибки и окончание опроса, уже остановленного STOP, не касаются нового.
@@ -327,6 +330,7 @@ namespace ScadaProj
             foreach (ScadaObjDev dev in Devices) dev.Start = false;
             CommonTools.listRun = null;
             Block(false);
+            UnlinkRun();
         }
 
         /// <summary> Во время опроса контролы не перемещаются. </summary>

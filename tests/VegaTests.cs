@@ -149,20 +149,21 @@ namespace ScadaProj.Tests
         {
             using (FormMain form = VegaForm())
             {
-                // Two CO LoRaWAN elements of this server at address 5; only the first has the payload's DevEui.
+                // Two CO LoRaWAN elements of this server at address 5, writing to a "Журнал"; only
+                // the first has the payload's DevEui.
+                ScadaTests.Click(form, "btLog");
                 foreach (string eui in new[] { Eui, "0160871500009F74" })
                 {
                     ScadaTests.Item(form, "tbNextAdr").Text = "5";
                     ScadaTests.Click(form, "btCOLoraWan");
-                    Properties(form, eui == Eui ? 1 : 2, box => { box("tbPathSound").Text = eui; box("tbPathImage").Text = Gw; ((ComboBox)box("cbIn")).SelectedIndex = 0; });
+                    Properties(form, eui == Eui ? 1 : 2, box => { box("tbPathSound").Text = eui; box("tbPathImage").Text = Gw;
+                        ((ComboBox)box("cbIn")).SelectedIndex = 0; ((ComboBox)box("cbPathForm")).SelectedIndex = 0; });
                 }
                 List<UserControlLoRaWanSz> lora = ScadaTests.All<UserControlLoRaWanSz>(form).ToList();
                 Assert.True(Ui.Pump(() => lora.All(c => c.MyDev != null)));
                 UserControlLoRaWanSz co = lora.Single(c => c.MyDev.DevEui == Eui), other = lora.Single(c => c != co);
                 Control status = co.Controls.Find("btStatus", true)[0];
                 Run(form);
-                List<string> journal = new List<string>();
-                co.MyDev.NewEventLog += (s, e) => journal.Add(e.Message);
                 foreach (string data in new[] { Co, CoAlarm, Co })
                 {
                     vega.StandardInput.WriteLine("rx " + Eui + " " + Gw + " " + data);
@@ -171,7 +172,8 @@ namespace ScadaProj.Tests
                 }
                 UserControlGas gas = Ui.Get<UserControlGas>(co, "userControlGas1");
                 Assert.Equal(new object[] { "Температура 23 °C", 20, 100 }, new object[] { Ui.Get<Label>(co, "lbTermo").Text, gas.Alert1, gas.Alert2 });
-                Assert.Equal(new[] { "Срабатывание ПОРОГ 1 CO", "ПОРОГ 1 CO - нет" }, journal);
+                ScadaLogEvent journal = Ui.Get<ArrayObj>(form, "arrayObj").MyForm.Values.Single().ListLog.Values.Single();
+                Assert.Equal(new[] { "Срабатывание ПОРОГ 1 CO", "ПОРОГ 1 CO - нет" }, journal.LogList.Rows.Cast<System.Data.DataRow>().Select(r => r["Сообщение"]));
                 Assert.False(other.MyDev.ChekAlert || other.MyDev.TempRxData != null);
             }
         }

@@ -66,11 +66,14 @@ namespace ScadaProj
             if (((ScadaObjDev)sender).Sound && play != null) play.MySound.NewEventSound(e);
         }
 
-        /// <summary> Запись устройства уходит в журнал, выбранный устройством, и в журналы, чей источник оно. </summary>
+        /// <summary>
+        /// Запись устройства уходит в журнал, выбранный устройством (LoRa: его личный журнал), и в
+        /// журналы, чей источник оно.
+        /// </summary>
         private void Dev_NewEventLog(object sender, SzMessage e)
         {
             ScadaObjDev dev = (ScadaObjDev)sender;
-            foreach (ScadaLogEvent log in Logs.Where(l => l.MyId == dev.IdInDev || l.IdInDev == dev.MyId)) log.NewEvent(e);
+            foreach (ScadaLogEvent log in Logs.Where(l => l.MyId == dev.IdInDev || l.MyId == dev.IdLogLoraDev || l.IdInDev == dev.MyId)) log.NewEvent(e);
         }
 
         /// <summary> Событие источника (БСУ-КЕ или автономного устройства) доходит до его ведомых элементов. </summary>

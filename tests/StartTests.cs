@@ -11,7 +11,7 @@ namespace ScadaProj.Tests
             ScadaProj.Properties.Settings.Default.portName = "/dev/ttyS7";
             ScadaProj.Properties.Settings.Default.timePause = 25;
             ScadaProj.Properties.Settings.Default.countSend = 4;
-            using (FormMainConf form = new FormMainConf())
+            using (System.Windows.Forms.Form form = Program.MainForm())
             {
                 Ui.NoMessageWindow();
                 Assert.Equal("/dev/ttyS7", App.SPort.PortName);

@@ -15,11 +15,19 @@ namespace ScadaProj
             InitializeComponent();
             cbPort.Items.AddRange(SerialPort.GetPortNames());
             cbPort.Text = App.SPort != null ? App.SPort.PortName : Properties.Settings.Default.portName;
-            numPause.Value = Math.Min(numPause.Maximum, Math.Max(numPause.Minimum, Properties.Settings.Default.timePause));
-            numCount.Value = Math.Min(numCount.Maximum, Math.Max(numCount.Minimum, Properties.Settings.Default.countSend));
-            numSizeX.Value = Math.Min(numSizeX.Maximum, Math.Max(numSizeX.Minimum, Properties.Settings.Default.maxSizePanelX));
-            numSizeY.Value = Math.Min(numSizeY.Maximum, Math.Max(numSizeY.Minimum, Properties.Settings.Default.maxSizePanelY));
+            SetValue(numPause, Properties.Settings.Default.timePause);
+            SetValue(numCount, Properties.Settings.Default.countSend);
+            SetValue(numSizeX, Properties.Settings.Default.maxSizePanelX);
+            SetValue(numSizeY, Properties.Settings.Default.maxSizePanelY);
             btOk.Click += btOk_Click;
+        }
+
+        /// <summary>
+        /// A saved value outside the field's range is shown at the nearest end of it.
+        /// </summary>
+        private static void SetValue(NumericUpDown field, int value)
+        {
+            field.Value = Math.Min(field.Maximum, Math.Max(field.Minimum, value));
         }
 
         private void btOk_Click(object sender, EventArgs e)

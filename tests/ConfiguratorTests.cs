@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Threading;
@@ -65,15 +66,15 @@ namespace ScadaProj.Tests
         }
 
         [Fact]
-        public void PortErrorReachesTheMessageWindow()
+        public void EachMessageOpensTheMessageWindowWithItsText()
         {
-            string shown = null;
+            List<string> shown = new List<string>();
             System.Windows.Forms.Timer close = new System.Windows.Forms.Timer { Interval = 100 };
             close.Tick += (o, e) =>
             {
                 foreach (FormMessage f in Application.OpenForms.OfType<FormMessage>().ToList())
                 {
-                    shown = Get<RichTextBox>(f, "txtMessage").Text;
+                    shown.Add(Get<RichTextBox>(f, "txtMessage").Text);
                     f.Close();
                 }
             };
@@ -84,9 +85,15 @@ namespace ScadaProj.Tests
                 {
                     form.Show();
                     App.SetConf("/tmp/no-such-port", "115200", "8", "Чет", 10, 2, 5000, 5000, "");
-                    Get<TabControl>(form, "tabControl1").SelectedIndex = 1;
-                    Get<Button>(form, "btRead").PerformClick();
-                    Assert.True(Pump(() => shown != null && shown.Contains("ERROR: невозможно открыть /tmp/no-such-port порт")));
+                    foreach (string start in new[] { "9", "9", "1" })
+                    {
+                        Get<ToolStripTextBox>(form, "txtMinAdr").Text = start;
+                        Get<ToolStripTextBox>(form, "txtMaxAdr").Text = "3";
+                        Click(form, "btFind");
+                    }
+                    Assert.True(Pump(() => shown.Count == 3));
+                    Assert.All(shown.Take(2), t => Assert.Contains("Неверный диапазон адресов для поиска", t));
+                    Assert.Contains("ERROR: невозможно открыть /tmp/no-such-port порт", shown[2]);
                 }
             }
             finally

@@ -60,6 +60,7 @@ namespace ScadaProj
             {
                 FMess = new FormMessage();
                 FMess.ShowDialog();
+                FMess.Dispose();
             }
             else FMess.Update();
         }

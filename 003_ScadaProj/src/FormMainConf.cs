@@ -101,6 +101,7 @@ namespace ScadaProj
             {
                 FMess = new FormMessage();
                 FMess.ShowDialog();
+                FMess.Dispose();
             }
             else if (FMess != null && !FMess.IsDisposed) FMess.Update();
         }

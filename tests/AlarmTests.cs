@@ -118,6 +118,32 @@ namespace ScadaProj.Tests
         }
 
         [Fact]
+        public void BrvSlotReplyShowsItsAlarmAndReachesItsJournal()
+        {
+            using (DeviceStandIn line = new DeviceStandIn("30:brv"))
+            using (FormMain form = Form(line))
+            {
+                Add<ScadaLogEvent>(form, "btLog");
+                ScadaObjDev brv = Add<ScadaObjDev>(form, "btBrv", 30);
+                TreeView tree = Ui.Get<TreeView>(form, "tvMain");
+                tree.SelectedNode = tree.Nodes[0].Nodes.Cast<TreeNode>().Single(n => brv.MyId.Equals(n.Tag));
+                pnProperties pn = ScadaTests.All<pnProperties>(form).Single();
+                Ui.Get<CheckBox>(pn, "cbMessage").Checked = true;
+                Ui.Get<ComboBox>(pn, "cbIn").SelectedIndex = 0;
+                // "Пожар", behind empty slots
+                Ui.Get<DataGridView>(pn, "dataGridView").Rows[7].Cells[1].Value = "31";
+                Ui.Get<Button>(pn, "btApply").PerformClick();
+                ScadaTests.Click(form, "btRun");
+                UserControlLog view = ScadaTests.All<UserControlLog>(form).Single();
+                line.Command("set 31 input 1");
+                Assert.True(Ui.Pump(() => Messages(view).Any()));
+                Assert.Equal(new[] { "Пожар" }, Messages(view));
+                Assert.True(brv.AlertFire);
+                ScadaTests.Click(form, "btStop");
+            }
+        }
+
+        [Fact]
         public void SystemJournalShowsMessagesKeptInItsXmlFile()
         {
             string text = "Проверка журнала " + Guid.NewGuid();

@@ -73,6 +73,28 @@ namespace ScadaProj.Tests
         }
 
         [Fact]
+        public void RefusedFileKeepsTheProjectAndNewWorksWithAWindowSelected()
+        {
+            string notes = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".dat");
+            File.WriteAllText(notes, "notes");
+            using (FormMain form = NewForm())
+            {
+                form.Show();
+                Click(form, "btCO", "btForm");
+                TreeView tree = All<TreeView>(form).Single();
+                Ui.FileDialog(notes);
+                Click(form, "btOpenProj");
+                Assert.Equal(2, tree.Nodes.Count);
+                Click(form, "btCH");
+                Assert.Single(tree.Nodes[1].Nodes);
+                // Mono selects the next window's node when the selected one is cleared.
+                tree.SelectedNode = tree.Nodes[0];
+                Click(form, "btNewProj");
+                Assert.Empty(tree.Nodes.Cast<TreeNode>().Single().Nodes);
+            }
+        }
+
+        [Fact]
         public void ElementGoesToModelAndCanvasWithNextAddress()
         {
             using (FormMain form = NewForm())

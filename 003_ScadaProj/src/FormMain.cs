@@ -95,7 +95,7 @@ namespace ScadaProj
             // Файл, который не удалось прочитать, оставляет MyClassForm пустым.
             ScadaObjForm.MyClassForm = null;
             try { prj.DeserializeArray(path); }
-            catch (Exception ex) { MessageService.ShowError(ex.Message); }
+            catch (Exception ex) { MessageService.ShowError(ex.Message); return; }
             if (prj.MyForm == null) return;
             prj.LoadAsXml(path);
             ShowProject(prj);
@@ -135,17 +135,21 @@ namespace ScadaProj
                 ShowForm(id);
             }
             FillTree();
+            ShowForm(idForm);
         }
 
         private void ShowForm(Guid id)
         {
             idForm = id;
             foreach (KeyValuePair<Guid, pnForm> pn in canvas) pn.Value.Visible = pn.Key == id;
+            tvMain.SelectedNode = tvMain.Nodes.Cast<TreeNode>().FirstOrDefault(n => id.Equals(n.Tag));
             lbIdForm.Text = id.ToString();
         }
 
         private void FillTree()
         {
+            // Mono выделяет соседний узел удаляемого выделенного и поднимает AfterSelect.
+            tvMain.SelectedNode = null;
             tvMain.Nodes.Clear();
             foreach (KeyValuePair<Guid, ScadaObjForm> f in arrayObj.MyForm)
             {
@@ -228,6 +232,7 @@ namespace ScadaProj
             t.GetEvent("UserPreviewKeyDown").AddEventHandler(c, new PreviewKeyDownEventHandler((s, e) =>
                 { if (e.KeyCode == Keys.Delete) BeginInvoke((Action)(() => DelElement(idWin, id))); }));
             canvas[idWin].ControlsUserAdd(c);
+            c.BringToFront();
             UpdateControl(c, obj);
         }
 
@@ -355,14 +360,14 @@ namespace ScadaProj
             }
         }
 
-        /// <summary> Ответ уходит устройству, чей адрес он несет. </summary>
+        /// <summary> Ответ уходит устройству, чей адрес он несет, и БРВ, у которого этот адрес в слотах. </summary>
         private void ProcessData(byte[] data)
         {
             this.InvokeEx(() =>
             {
                 if (CommonTools.listRun == null || data == null || data.Length == 0) return;
                 foreach (ScadaObjDev dev in CommonTools.listRun)
-                    if (dev.Adr == data[0]) dev.DecodeData(data);
+                    if (dev.Adr == data[0] || (dev.TypeDevice == TypeObjScada.Brv && dev.ArrayAdrBrv.Contains(data[0]))) dev.DecodeData(data);
             });
         }
 

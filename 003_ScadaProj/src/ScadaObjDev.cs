@@ -2795,10 +2795,10 @@ namespace ScadaProj
                     if (ArrayAdrBrv[indexAdrBrv] != 0)
                     {
                         temp = mF.getFirmCommand((byte)(3), new byte[] { 0x00, 0x00, 0x00, 0x0a }, ArrayAdrBrv[indexAdrBrv]);
-                        // The extra-address index runs 1..11 and wraps back to 1, so slot 0 is
-                        // never polled from here.
-                        indexAdrBrv = indexAdrBrv == 11 ? 1 : indexAdrBrv + 1;
                     }
+                    // The extra-address index runs 1..11 and wraps back to 1, so slot 0 is
+                    // never polled from here; an empty slot reads the relay's own address.
+                    indexAdrBrv = indexAdrBrv == 11 ? 1 : indexAdrBrv + 1;
                 }
                 else
                 {

@@ -171,6 +171,22 @@ namespace ScadaProj.Tests
             Assert.Equal(before, Diagram(f));
         }
 
+        [Fact]
+        public void RadioSlaveDeletedAndPlacedAgainTakesItsAddressBack()
+        {
+            FormSystemConfig f = new FormSystemConfig();
+            Place(f, "toolStripButtonBsu_ke", "Мастер", 20, 50);
+            Place(f, "toolStripButtonSzCO", "Ведомый");
+            Place(f, "toolStripButtonSzCO", "Радио мастершлюз");
+            Place(f, "toolStripButtonSzCH", "Ведомый");
+            string[] before = Diagram(f);
+            Press(f, "btDel");
+            Place(f, "toolStripButtonSzCH", "Ведомый");
+            Assert.Equal(before, Diagram(f));
+            Press(f, "btValidating");
+            Assert.DoesNotContain(Devices(f), x => x.AdrColor == Color.Red || x.SlaveColor == Color.Red || x.NumRColor == Color.Red || x.AdrLoColor == Color.Red);
+        }
+
         // "ADR TYPE waiting|- R0..R33" of the stand-in's device at adr, or "error ..." if none answers there
         static string[] Show(DeviceStandIn line, int adr) => line.Command("show " + adr).Split(' ');
 

@@ -697,6 +697,11 @@ namespace ScadaProj
                         {
                             listDev[indexMaster].Slave -= 1;
                         }
+                        else if (listDev[indexMaster].Master.IndexOf("Радио мастершлюз") > -1)
+                        {
+                            listDev[indexMaster].Slave -= 1;
+                            indexMaster = 0;
+                        }
 
                     }
                     else if (indexMaster == 0 && listDev[_view.Index].IndexBranch != 0)

@@ -66,8 +66,8 @@ namespace ScadaProj.Tests
                 // the sound path goes through the project file
                 string prj = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString(), "p.dat");
                 Directory.CreateDirectory(Path.GetDirectoryName(prj));
-                form.SaveProject(prj);
-                form.OpenProject(prj);
+                ScadaTests.FileButton(form, "btSaveProj", prj);
+                ScadaTests.FileButton(form, "btOpenProj", prj);
                 co = Elements(form).OfType<ScadaObjDev>().Single();
                 ScadaTests.Click(form, "btRun");
                 UserControlPlay play = ScadaTests.All<UserControlPlay>(form).Single();

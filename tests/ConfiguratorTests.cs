@@ -176,6 +176,8 @@ namespace ScadaProj.Tests
                 Assert.Equal("24", tile(0, "txtTermo").Text);
                 Assert.Equal("Порог 1 CO", tile(0, "txtStatus").Text);
                 Assert.Equal("3", tile(1, "txtSlave").Text);
+                line.Command("corrupt 5");
+                Assert.True(Pump(() => tile(0, "lbCrc").Text == "Crc error: 1"));
                 line.Command("mute 5");
                 Assert.True(Pump(() => tile(0, "btScan").BackColor == Color.Red));
                 Click(form, "btStop");

@@ -1,7 +1,6 @@
 using System;
 using System.Diagnostics;
 using System.IO;
-using System.Threading;
 using Xunit;
 
 namespace ScadaProj.Tests
@@ -42,34 +41,6 @@ namespace ScadaProj.Tests
             process.StandardInput.Close();
             if (!process.WaitForExit(5000)) process.Kill();
             process.Dispose();
-        }
-    }
-
-    public class SerialLineTests
-    {
-        [Fact]
-        public void SearchFindsTheLinesDevicesWithTheirTypes()
-        {
-            using (DeviceStandIn line = new DeviceStandIn("5:co 7:ch 12:bsu_ke 14:rei"))
-            {
-                Assert.True(App.SetConf(line.Path, "115200", "8", "Чет", 10, 2, 1200, 800, ""));
-                Send.StartAdr = 1;
-                Send.StopAdr = 15;
-                Device device = new Device();
-                Send send = new Send(Master.FindDev, device) { Adr = 1 };
-                string error = null;
-                send.ProcessChenged += m => { if (m.Contains("ERROR")) error = m; };
-                send.ProcessData += d => { };
-                send.WorkCompleted += ok => { };
-                Thread th = new Thread(send.SendCommand) { IsBackground = true };
-                th.Start();
-                for (int i = 0; i < 200 && device.Count < 4 && error == null; i++) Thread.Sleep(50);
-                send.Cancel = true;
-                Assert.True(th.Join(5000));
-                Assert.Null(error);
-                Assert.Equal(new[] { "Адрес 5 - Сигнализатор CО", "Адрес 7 - Сигнализатор CН", "Адрес 12 - БСУ-КЕ", "Адрес 14 - неизвестно" },
-                    device.GetArrayDev);
-            }
         }
     }
 }

@@ -19,9 +19,17 @@ namespace ScadaProj.Tests
         /// </summary>
         internal static FormMain NewForm()
         {
-            Ui.NoMessageWindow();
             SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-            return new FormMain(false);
+            FormMain form = new FormMain();
+            Ui.NoMessageWindow();
+            return form;
+        }
+
+        /// <summary>"Сохранить" or "Открыть", with this file picked in its dialog.</summary>
+        internal static void FileButton(FormMain form, string button, string path)
+        {
+            Ui.FileDialog(path);
+            Click(form, button);
         }
 
         private static void Pump()
@@ -57,11 +65,11 @@ namespace ScadaProj.Tests
             using (FormMain form = NewForm())
             {
                 Click(form, "btCO", "btForm");
-                form.SaveProject(path);
+                FileButton(form, "btSaveProj", path);
             }
             using (FormMain form = NewForm())
             {
-                form.OpenProject(path);
+                FileButton(form, "btOpenProj", path);
                 Pump();
                 TreeView tree = All<TreeView>(form).Single();
                 Assert.Equal(2, tree.Nodes.Count);
@@ -82,8 +90,7 @@ namespace ScadaProj.Tests
                 form.Show();
                 Click(form, "btCO", "btForm");
                 TreeView tree = All<TreeView>(form).Single();
-                Ui.FileDialog(notes);
-                Click(form, "btOpenProj");
+                FileButton(form, "btOpenProj", notes);
                 Assert.Equal(2, tree.Nodes.Count);
                 Click(form, "btCH");
                 Assert.Single(tree.Nodes[1].Nodes);
@@ -91,6 +98,22 @@ namespace ScadaProj.Tests
                 tree.SelectedNode = tree.Nodes[0];
                 Click(form, "btNewProj");
                 Assert.Empty(tree.Nodes.Cast<TreeNode>().Single().Nodes);
+            }
+        }
+
+        [Fact]
+        public void ToolbarOpensThePortDialogTheConfiguratorAndTheSystemJournal()
+        {
+            using (FormMain form = NewForm())
+            {
+                form.Show();
+                foreach ((string button, Type window) in new[] { ("btComPort", typeof(FormCom)), ("btTestApp", typeof(FormMainConf)), ("btLogEvent", typeof(FormLogEvent)) })
+                {
+                    Form opened = null;
+                    Ui.WhenOpen(w => w.GetType() == window, w => { opened = w; w.Close(); });
+                    Click(form, button);
+                    Assert.IsType(window, opened);
+                }
             }
         }
 

@@ -29,8 +29,21 @@ namespace ScadaProj.Tests
         static void ClickTile(AddDeviceConfig d) => Raise(d, typeof(Control), "Click", EventArgs.Empty);
         static Control.ControlCollection Panel(FormSystemConfig f) => ((Panel)Field(f, "panelSystem")).Controls;
         static AddDeviceConfig[] Devices(FormSystemConfig f) => Panel(f).OfType<AddDeviceConfig>().ToArray();
-        static PresenterSystemConfig Presenter(FormSystemConfig f) => (PresenterSystemConfig)Field(f, "myPresenter");
         static bool Told(string text) => MessageService.ArrayMessage.ToArray().Any(m => m.Contains(text));
+
+        /// <summary>"Создать", answered with this button of its question.</summary>
+        static void NewSystem(FormSystemConfig f, string answer)
+        {
+            Ui.WhenOpen(w => w is MessageNewProj, w => w.Controls.OfType<Button>().Single(b => b.Text == answer).PerformClick());
+            Press(f, "btNewSystem");
+        }
+
+        /// <summary>"Сохранить" or "Открыть", with this file picked in its dialog.</summary>
+        static void FileButton(FormSystemConfig f, string button, string path)
+        {
+            Ui.FileDialog(path);
+            Press(f, button);
+        }
 
         static void Place(FormSystemConfig f, string button, string role, int x = 0, int y = 0)
         {
@@ -119,10 +132,12 @@ namespace ScadaProj.Tests
         }
 
         [Fact]
-        public void CreateClearsTheSystem()
+        public void CreateClearsTheSystemOnlyWhenConfirmed()
         {
             FormSystemConfig f = GatewaySystem();
-            Presenter(f).ClearSystem();
+            NewSystem(f, "Отмена");
+            Assert.Equal(4, Devices(f).Length);
+            NewSystem(f, "OK");
             Assert.Empty(Panel(f));
             Assert.Equal("Адрес ведущего:", f.TextM);
             Assert.Equal(new[] { "Мастер" }, f.Edit);
@@ -149,9 +164,9 @@ namespace ScadaProj.Tests
             string[] before = Diagram(f);
             string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".data");
 
-            Presenter(f).SaveSystem(path);
-            Presenter(f).ClearSystem();
-            Presenter(f).OpenSystem(path);
+            FileButton(f, "btSaveSystem", path);
+            NewSystem(f, "OK");
+            FileButton(f, "btOpenSystem", path);
             File.Delete(path);
             Assert.Equal(before, Diagram(f));
         }
@@ -165,7 +180,7 @@ namespace ScadaProj.Tests
             using (FileStream s = File.Create(path))
                 new BinaryFormatter().Serialize(s, new System.Collections.ArrayList { 1 });
 
-            Presenter(f).OpenSystem(path);
+            FileButton(f, "btOpenSystem", path);
             File.Delete(path);
             Assert.True(Told("Недопустимый тип в файле конфигурации: System.Collections.ArrayList"));
             Assert.Equal(before, Diagram(f));

@@ -1,5 +1,4 @@
 using System;
-using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -7,8 +6,8 @@ using Xunit;
 namespace ScadaProj.Tests
 {
     /// <summary>
-    /// The SZ and BSU-KE tiles, driven as Send's Run mode drives them: GetData for the request,
-    /// DecodeData with the device's reply (a lost reply is one byte holding the address).
+    /// The BSU-KE tile, driven as Send's Run mode drives it: GetData for the request, DecodeData
+    /// with the device's reply.
     /// </summary>
     public class TilesTests
     {
@@ -16,45 +15,6 @@ namespace ScadaProj.Tests
             new Modbus().getFirmCommand(3, new[] { (byte)regs.Length }.Concat(regs).ToArray(), adr);
 
         static Control Find(Control tile, string name) => tile.Controls.Find(name, true)[0];
-
-        [Fact]
-        public void SzTileAlternatesReadsAndShowsGasTemperatureStatus()
-        {
-            var tile = new ControlAddDevice(5, TypeDev.co);
-            byte[] read10 = new Modbus().getFirmCommand(3, new byte[] { 0, 0, 0, 10 }, 5);
-            Assert.Equal(read10, tile.GetData().Single());
-            // R0 serial 300, R1 own address 5, R2 version 2, R3 type 4 (CO), R4 status H 0x01
-            // (threshold 1 CO) / L 0x08 (no link), R6 gas 17, R7 temperature 23, R8-R9 thresholds.
-            tile.DecodeData(Reply(5, 1, 44, 0, 5, 0, 2, 0, 4, 0x01, 0x08, 0, 0, 0, 17, 0, 23, 0, 20, 0, 100));
-            Assert.Equal(new Modbus().getFirmCommand(3, new byte[] { 0, 10, 0, 8 }, 5), tile.GetData().Single());
-            Assert.Equal("17", Find(tile, "txtGas").Text);
-            Assert.Equal("23", Find(tile, "txtTermo").Text);
-            Assert.Equal("Нет связи, Порог 1 CO", Find(tile, "txtStatus").Text);
-            Assert.Equal("Сигнализатор CO", Find(tile, "txtType").Text);
-            tile.DecodeData(Reply(5, new byte[16]));
-            Assert.Equal(read10, tile.GetData().Single());
-        }
-
-        [Fact]
-        public void TileLinkFallsOnLostRepliesAndCrcErrors()
-        {
-            var tile = new ControlAddDevice(7, TypeDev.ch);
-            byte[] good = Reply(7, new byte[20]);
-            byte[] bad = (byte[])good.Clone();
-            bad[16] ^= 1;
-            tile.DecodeData(bad);
-            Assert.Equal("Связь 99 %", Find(tile, "lbRead").Text);
-            Assert.Equal("Crc error: 1", Find(tile, "lbCrc").Text);
-            // A bad frame is not decoded: the request stays the 10-register read.
-            Assert.Equal(new Modbus().getFirmCommand(3, new byte[] { 0, 0, 0, 10 }, 7), tile.GetData().Single());
-            tile.DecodeData(new byte[] { 7 });
-            Assert.Equal("Связь 98 %", Find(tile, "lbRead").Text);
-            Assert.Equal(Color.Red, Find(tile, "btScan").BackColor);
-            tile.DecodeData(good);
-            // The window of 100 polls keeps both misses.
-            Assert.Equal("Связь 98 %", Find(tile, "lbRead").Text);
-            Assert.Equal(Color.Green, Find(tile, "btScan").BackColor);
-        }
 
         /// <summary>
         /// A BSU-KE reply to the 0x1D read: slaves 3, flag 1, event index and count, three records

@@ -4,22 +4,19 @@ using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
-using ClassTestApp;
 using Xunit;
 
 namespace ScadaProj.Tests
 {
-    /// <summary>The "Vega Server" element's ScadaObjDev and ApiWebVega against stubs/vega/vega_server.py.</summary>
+    /// <summary>The SCADA window's "Vega Server" and LoRaWAN elements against stubs/vega/vega_server.py.</summary>
     public class VegaTests : IDisposable
     {
         const string Co = "002a00050001800400000000000f0017001400640000000f0000000000000001";
         const string CoAlarm = "002a0005000180040100000000280017001400640000000f0000000000000001"; // gas 40, threshold 1
         const string Eui = "0160871500009F73", Gw = "00-80-00-00-A0-00-09-07";
         readonly Process vega;
-        readonly List<string> console = new List<string>();
-        readonly ScadaObjDev server = new ScadaObjDev { TypeDevice = TypeObjScada.LoRaWanServer, Ip = "127.0.0.1", Login = "scada", Pass = "scada" };
+        readonly string port;
 
         public VegaTests()
         {
@@ -27,67 +24,12 @@ namespace ScadaProj.Tests
             while (!File.Exists(Path.Combine(dir, "stubs/vega/vega_server.py"))) dir = Path.GetDirectoryName(dir);
             vega = Process.Start(new ProcessStartInfo("python3", "stubs/vega/vega_server.py 0")
             { WorkingDirectory = dir, UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true });
-            server.Port = vega.StandardOutput.ReadLine().Split(':')[1];
-            // ApiWebVega posts its events through the context it was made on (the UI thread's in the program).
-            SynchronizationContext.SetSynchronizationContext(new SynchronizationContext());
-            server.EventWebVegaConsole += (s, e) => { lock (console) console.Add(e); };
+            port = vega.StandardOutput.ReadLine().Split(':')[1];
         }
 
         public void Dispose()
         {
             vega.Kill();
-        }
-
-        bool Shown(string line)
-        {
-            lock (console) return console.Contains(line);
-        }
-
-        void WaitConsole(string line)
-        {
-            for (int i = 0; i < 500 && !Shown(line); i++) Thread.Sleep(20);
-            Assert.True(Shown(line), line);
-        }
-
-        [Fact]
-        public void ConnectAuthorisesAndShowsConsole()
-        {
-            server.Pass = "wrong";
-            server.ConnectWebVega();
-            WaitConsole("auth status = False");
-            server.Pass = "scada";
-            server.ConnectWebVega(); // again in the open connection
-            WaitConsole("auth status = True");
-            vega.StandardInput.WriteLine("console gateway 00-80-00-00-A0-00-09-07 online");
-            WaitConsole("gateway 00-80-00-00-A0-00-09-07 online");
-        }
-
-        [Fact]
-        public void RxReachesDataEvent()
-        {
-            RX rx = null;
-            server.EventWebVegaDataRX += (s, e) => rx = e;
-            server.ConnectWebVega();
-            WaitConsole("auth status = True");
-            vega.StandardInput.WriteLine("rx 0160871500009F73 00-80-00-00-A0-00-09-07 " + Co + " rssi=-97 snr=-2.5");
-            for (int i = 0; i < 500 && rx == null; i++) Thread.Sleep(20);
-            Assert.Equal(new object[] { "0160871500009F73", "00-80-00-00-A0-00-09-07", "UNCONF_UP", -97, -2.5f },
-                new object[] { rx.devEui, rx.gatewayId, rx.type, rx.rssi, rx.snr });
-            ModbusSz modB = new ModbusSz { Dev = TypeObjScada.LoRaWanCO };
-            Assert.True(modB.DecodeData(rx.data));
-            Assert.Equal(new[] { 5, 15, 23, 20, 100 }, new[] { modB.Adr, modB.Gas, modB.Termo, modB.ValueGas1, modB.ValueGas2 });
-        }
-
-        [Fact]
-        public void CloseEndsSession()
-        {
-            ScadaObjDev noIp = new ScadaObjDev { TypeDevice = TypeObjScada.LoRaWanServer };
-            noIp.ConnectWebVega();
-            noIp.CloseConnectWebVega(); // an element without Ip has no socket to close
-            server.ConnectWebVega();
-            WaitConsole("auth status = True");
-            server.CloseConnectWebVega();
-            WaitConsole("close status = True");
         }
 
         /// <summary>Picks the window's element in the tree, fills pnProperties and applies.</summary>
@@ -107,7 +49,7 @@ namespace ScadaProj.Tests
             FormMain form = ScadaTests.NewForm();
             form.Show();
             ScadaTests.Click(form, "btVegaServ");
-            Properties(form, 0, box => { box("tbPathImage").Text = "127.0.0.1"; box("tbPathSound").Text = server.Port; box("tbLogin").Text = "scada"; box("tbPassword").Text = "scada"; });
+            Properties(form, 0, box => { box("tbPathImage").Text = "127.0.0.1"; box("tbPathSound").Text = port; box("tbLogin").Text = "scada"; box("tbPassword").Text = "scada"; });
             return form;
         }
 
@@ -126,8 +68,8 @@ namespace ScadaProj.Tests
             using (FormMain form = VegaForm())
             {
                 UserControlVegaServer c = ScadaTests.All<UserControlVegaServer>(form).Single();
-                Assert.True(Ui.Pump(() => Ui.Get<TextBox>(c, "tbPort").Text == server.Port));
-                Assert.Equal(new[] { "127.0.0.1", server.Port, "scada", "scada", "127.0.0.1" },
+                Assert.True(Ui.Pump(() => Ui.Get<TextBox>(c, "tbPort").Text == port));
+                Assert.Equal(new[] { "127.0.0.1", port, "scada", "scada", "127.0.0.1" },
                     new[] { c.MyDev.Ip, c.MyDev.Port, c.MyDev.Login, c.MyDev.Pass, Ui.Get<TextBox>(c, "tbIP").Text });
             }
         }

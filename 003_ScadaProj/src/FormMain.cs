@@ -18,17 +18,12 @@ namespace ScadaProj
         private FormMessage FMess;                      // окно сообщений
         private Point mouse;                            // последняя позиция мыши при перемещении
 
-        public FormMain() : this(true)
-        {
-        }
-
-        /// <param name="messageForm">true - выводить форму сообщений</param>
-        public FormMain(bool messageForm)
+        public FormMain()
         {
             // Creates every control field; until this call they are all null.
             InitializeComponent();
             MessageService.LoadAsXml();
-            if (messageForm) MessageService.StartForm += MessageService_StartForm;
+            MessageService.StartForm += MessageService_StartForm;
             Dictionary<ToolStripItem, TypeObjScada> types = new Dictionary<ToolStripItem, TypeObjScada> {
                 { btCH, TypeObjScada.SzCh }, { btCO, TypeObjScada.SzCo }, { btValve, TypeObjScada.Valve },
                 { btFireSensor, TypeObjScada.FireSensor }, { btBrv, TypeObjScada.Brv }, { btBur, TypeObjScada.Bur },
@@ -89,7 +84,7 @@ namespace ScadaProj
             if (dialog.ShowDialog() == DialogResult.OK) OpenProject(dialog.FileName);
         }
 
-        internal void OpenProject(string path)
+        private void OpenProject(string path)
         {
             ArrayObj prj = new ArrayObj();
             // Файл, который не удалось прочитать, оставляет MyClassForm пустым.
@@ -107,7 +102,7 @@ namespace ScadaProj
             if (dialog.ShowDialog() == DialogResult.OK) SaveProject(dialog.FileName);
         }
 
-        internal void SaveProject(string path)
+        private void SaveProject(string path)
         {
             arrayObj.SerializeArray(path);
             arrayObj.SaveAsXml(path);

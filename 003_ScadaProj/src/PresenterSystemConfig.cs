@@ -68,11 +68,9 @@ namespace ScadaProj
         {
             SaveFileDialog dialog = new SaveFileDialog();
             dialog.Filter = "Файлы системы|*.data";
-            if (dialog.ShowDialog() == DialogResult.OK) SaveSystem(dialog.FileName);
-        }
-        internal void SaveSystem(string path)
-        {
+            if (dialog.ShowDialog() == DialogResult.OK)
             {
+                string path = dialog.FileName;                
                 SystemConf system = new SystemConf();
 
                 foreach (IAddDeviceConfig d in listDev)
@@ -93,23 +91,22 @@ namespace ScadaProj
         {
             OpenFileDialog dialog = new OpenFileDialog();
             dialog.Filter = "Файлы системы|*.data";
-            if (dialog.ShowDialog() == DialogResult.OK) OpenSystem(dialog.FileName);
-        }
-        internal void OpenSystem(string path)
-        {
+            if (dialog.ShowDialog() == DialogResult.OK)
             {
+                string path = dialog.FileName;               
                 SystemConf system = new SystemConf();
                 // DeSerialize returns the loaded instance; the one created above only serves to
                 // call it. A file it refuses leaves the current layout in place.
                 try { system = system.DeSerialize(path); }
                 catch (Exception ex) { MessageService.ShowError(ex.Message); return; }
-
+               
                 // Resets the view and list so a loaded file replaces the current layout.
                 _view.Index = 0;
                 _view.AddSystemD = null;
                 listDev.Clear();
                 _view.Edit = new string[] { "Мастер" };
                 _view.AdrMaster = 1;
+               
                 AddDeviceConfig add = new AddDeviceConfig();
                 int x = 0, y = 0;
                 // A negative first coordinate is shifted so that it becomes 10, and the same shift
@@ -1413,10 +1410,7 @@ namespace ScadaProj
         {
             MessageNewProj mes = new MessageNewProj();
             DialogResult result = mes.ShowDialog();
-            if (result == DialogResult.OK) ClearSystem();
-        }
-        internal void ClearSystem()
-        {
+            if (result == DialogResult.OK)
             {
                 // Unlike loading, clearing also resets indexMaster.
                 indexMaster = 0;

@@ -127,8 +127,9 @@ namespace ScadaProj
                 gbSystem.Controls.Add(pn);
                 UpdateControl(pn, arrayObj.MyForm[id]);
                 foreach (Guid idDev in ElementKeys(arrayObj.MyForm[id])) AddControl(id, idDev);
-                ShowForm(id);
+                idForm = id;
             }
+            // Показывается последнее новое окно; его узел уже есть в древе.
             FillTree();
             ShowForm(idForm);
         }

@@ -47,6 +47,11 @@ namespace ClassTestApp
                 tempBytes = null;
             }
             myArrayBytes = ByteMod(bytes);
+            if (myArrayBytes.Count == 0)
+            {
+                tempBytes = bytes;
+                return myArrayBytes;
+            }
             // A failed CRC on the last packet is treated as "not fully received yet" and kept, not
             // reported.
             if (!GetCrc(myArrayBytes[myArrayBytes.Count - 1]))
@@ -211,7 +216,7 @@ namespace ClassTestApp
             "Загазованности «Порог1 СH» нет\tКодСоб=16",
             "Загазованности «Порог2 СH» нет\tКодСоб=17",
             "Загазованности «Порог1 СУГ» нет\tКодСоб=18",
-            "Загазованности «Порог1 СУГ» нет\tКодСоб=19",
+            "Загазованности «Порог2 СУГ» нет\tКодСоб=19",
             "Восстановление связи\t        КодСоб=20",
             "Задымления нет\t                КодСоб=21",
             "Внешний контакт выключен\t    КодСоб=22",

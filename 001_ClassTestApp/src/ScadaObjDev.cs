@@ -1058,7 +1058,7 @@ namespace ClassTestApp
             {
                 // The index advances by three, one per event slot in a status reply; for example,
                 // index 10 with count 20 becomes 13.
-                numEvent = numEvent <= (countEvent + 3) ? numEvent + 3 : countEvent;
+                numEvent = (numEvent + 3) <= countEvent ? numEvent + 3 : countEvent;
                 data = new byte[] { 0x00, 0x03, 0x00, 0x02, 0x04, (byte)(numEvent >> 18), (byte)(numEvent >> 16), (byte)(numEvent >> 8), (byte)(numEvent) };
             }
             return new Modbus().getFirmCommand(16, data, Adr);
@@ -1195,7 +1195,7 @@ namespace ClassTestApp
         /// </summary>
         private void ShowMessage(string message, byte code)
         {
-            if (MessageService.ProjectRun && dataEventSlave.Flag != 0)
+            if (MessageService.ProjectRun && dataEventSlave != null && dataEventSlave.Flag != 0)
                 switch (code)
                 {
                     case 0x00:

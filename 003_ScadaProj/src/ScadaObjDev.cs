@@ -2819,7 +2819,7 @@ namespace ScadaProj
         /// This builds a function-0x10 write of two registers from 0x0003 (4 data bytes) carrying
         /// the event index the BSU should report next. If the index has caught up with the counter
         /// it steps back one. If it is 0 or past the counter it jumps to the counter. Otherwise it
-        /// moves forward three, because one frame holds three records.
+        /// moves forward three, but not past the counter, because one frame holds three records.
         /// </summary>
         private byte[] WriteIndexEvent()
         {
@@ -2836,7 +2836,7 @@ namespace ScadaProj
                 // Index 1 goes straight to 3, the first index at which all three records in a
                 // frame (3, 2, 1) are real events.
                 if (numEvent == 1) numEvent = 3;
-                else numEvent = numEvent <= countEvent + 3 ? numEvent + 3 : countEvent;
+                else numEvent = numEvent + 3 <= countEvent ? numEvent + 3 : countEvent;
                 sendDataEvent = new byte[] { 0x00, 0x03, 0x00, 0x02, 0x04, (byte)(numEvent >> 18), (byte)(numEvent >> 16), (byte)(numEvent >> 8), (byte)(numEvent) };
             }
             return mF.getFirmCommand((byte)0x10, sendDataEvent, (byte)Adr);

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 
@@ -638,10 +639,25 @@ namespace ClassTestApp
             }
         }
 
+        private sealed class ProjectBinder : SerializationBinder
+        {
+            private static readonly Type[] allowed = { typeof(ScadaObjForm), typeof(Guid), typeof(Guid[]), typeof(Size), typeof(Point),
+                typeof(TypeObjScada), typeof(Bitmap), typeof(System.Drawing.Imaging.Metafile) };
+
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                string asm = new AssemblyName(assemblyName).Name;
+                foreach (Type t in allowed)
+                    if (t.FullName == typeName && t.Assembly.GetName().Name == asm) return t;
+                throw new SerializationException("Недопустимый тип: " + typeName);
+            }
+        }
+
         //Десериализация классов
         public void DeserializeArray(string path)
         {            
             BinaryFormatter formatter = new BinaryFormatter();
+            formatter.Binder = new ProjectBinder();
             using (Stream stream = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.None))
             {
                 object objs = formatter.Deserialize(stream);

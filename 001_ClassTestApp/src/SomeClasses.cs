@@ -181,7 +181,7 @@ namespace ClassTestApp
             object obj=null;
             if (form.ContainsKey(idObj))
             {
-                obj=form[idForm];
+                obj=form[idObj];
             }
             else if (form[idForm].ListDev.ContainsKey(idObj))
                 obj=form[idForm].ListDev[idObj];

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 
 namespace ClassTestApp
@@ -290,12 +291,32 @@ namespace ClassTestApp
         {
             SystemConf clbm = new SystemConf();
             BinaryFormatter formatter = new BinaryFormatter();
+            formatter.Binder = new ConfBinder();
             using (Stream stream = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.None))
             {
                 object objs = formatter.Deserialize(stream);
                 clbm = (SystemConf)objs;
             }
             return clbm;
+        }
+
+        private sealed class ConfBinder : SerializationBinder
+        {
+            private static readonly Type[] allowedTypes =
+            {
+                typeof(SystemConf), typeof(SystemConf[]), typeof(List<SystemConf>),
+                typeof(TypeDev), typeof(Guid), typeof(string)
+            };
+
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                foreach (Type t in allowedTypes)
+                {
+                    if (t.FullName == typeName)
+                        return t;
+                }
+                throw new SerializationException("Unexpected type in configuration: " + typeName);
+            }
         }
 
 

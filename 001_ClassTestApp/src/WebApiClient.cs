@@ -258,6 +258,7 @@ namespace ClassTestApp
         private string Token;
         private string Login;
         private string Password;
+        private string SockUrl;
 
         /// <summary>
         /// Rebuilt on every read, so it always carries the Login and Password from the latest
@@ -301,16 +302,28 @@ namespace ClassTestApp
         {
             Login = login;
             Password = pass;
+            string url = string.Format("ws://{0}:{1}/", ip, port);
+            if (WebSockVega != null && (SockUrl != url || (WebSockVega.State != WebSocket4Net.WebSocketState.Open && WebSockVega.State != WebSocket4Net.WebSocketState.Connecting)))
+            {
+                WebSockVega.Opened -= WebSockVega_Opened;
+                WebSockVega.Error -= WebSockVega_Error;
+                WebSockVega.Closed -= WebSockVega_Closed;
+                WebSockVega.MessageReceived -= WebSockVega_MessageReceived;
+                if (WebSockVega.State == WebSocket4Net.WebSocketState.Open || WebSockVega.State == WebSocket4Net.WebSocketState.Connecting)
+                    WebSockVega.Close();
+                WebSockVega = null;
+            }
             if (WebSockVega == null)
             {
-                WebSockVega = new WebSocket4Net.WebSocket(string.Format("ws://{0}:{1}/",ip,port),"",null,null,"","",WebSocket4Net.WebSocketVersion.None,null);
+                SockUrl = url;
+                WebSockVega = new WebSocket4Net.WebSocket(url,"",null,null,"","",WebSocket4Net.WebSocketVersion.None,null);
                 WebSockVega.Opened += new EventHandler(WebSockVega_Opened);
                 WebSockVega.Error += new EventHandler<SuperSocket.ClientEngine.ErrorEventArgs>(WebSockVega_Error);
                 WebSockVega.Closed += new EventHandler(WebSockVega_Closed);
                 WebSockVega.MessageReceived += new EventHandler<WebSocket4Net.MessageReceivedEventArgs>(WebSockVega_MessageReceived);
                 WebSockVega.Open();
             }
-            else WebSockVega.Send(JsonAuth);
+            else if (WebSockVega.State == WebSocket4Net.WebSocketState.Open) WebSockVega.Send(JsonAuth);
         }
         /// <summary>
         /// Отсоединение от шлюза

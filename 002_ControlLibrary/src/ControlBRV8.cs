@@ -370,7 +370,10 @@ namespace ControlLibrary
                 setAdr = 0;
                 // adr1 - 1 is the start last set by SetAdr, since adr0 was overwritten when
                 // distribution began.
-                adr0 = adr = (byte)(adr1 - 1);
+                // If SetAdr has not run yet, the start chosen for distribution stays.
+                if (adr1 != 0)
+                    adr0 = (byte)(adr1 - 1);
+                adr = adr0;
                 btSetAdr.Text = "Раздать адреса";
             }
         }

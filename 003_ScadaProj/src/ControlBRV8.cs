@@ -355,7 +355,10 @@ namespace ScadaProj
             {
                 setAdr = 0;
                 // Cancel restores the base from adr1, which starting a handout leaves untouched.
-                adr = adr0 = num = (byte)(adr1 - 1);
+                // If SetAdr has not run yet, the start chosen for the handout stays.
+                if (adr1 != 0)
+                    adr0 = (byte)(adr1 - 1);
+                adr = num = adr0;
                 btSetAdr.Text = "Раздать адреса";
             }
         }

@@ -505,8 +505,11 @@ namespace ScadaProj
             {
                 setAdr = 0;
                 // The start branch above changes only adr0, so adr1 - 1 restores the block start
-                // from before hand-out.
-                adr0 = adr = (byte)(adr1 - 1);
+                // from before hand-out. If SetAdr has not run yet, the start chosen for the
+                // hand-out stays.
+                if (adr1 != 0)
+                    adr0 = (byte)(adr1 - 1);
+                adr = adr0;
                 btSetAdr.Text = "Раздать адреса";
             }
         }

@@ -527,7 +527,11 @@ namespace ControlLibrary
             else if (setAdr != 0)
             {
                 setAdr = 0;
-                adr0 = adr = (byte)(adr1 - 1);
+                // If SetAdr has not run yet, the start chosen for distribution stays.
+                if (adr1 != 0)
+                    adr0 = (byte)(adr1 - 1);
+                adr = adr0;
+                count = 0;
                 btSetAdr.Text = "Раздать адреса";
             }
         }

@@ -510,6 +510,7 @@ namespace ScadaProj
                 if (adr1 != 0)
                     adr0 = (byte)(adr1 - 1);
                 adr = adr0;
+                count = 0;
                 btSetAdr.Text = "Раздать адреса";
             }
         }

@@ -439,6 +439,8 @@ namespace ControlLibrary
                         myDev = (ScadaObjDev)data;
                         tbPassword.Text = myDev.Pass;
                         tbLogin.Text = myDev.Login;
+                        tbAdr.Text = myDev.DevEui;
+                        tbSizeText.Text = myDev.GatewayId;
                         lbName.Visible = lbSize.Visible = lbSizeX.Visible = lbSizeY.Visible = lbPass.Visible = lbLogin.Visible = lbPathImage.Visible = lbPathSound.Visible = true;//видимость формы
                         tbName.Visible = tbSizeX.Visible = tbSizeY.Visible = tbPassword.Visible = tbLogin.Visible = tbPathImage.Visible = tbPathSound.Visible = true;
 
@@ -566,8 +568,8 @@ namespace ControlLibrary
                 #endregion
                 case TypeObjScada.LoRaWanServer:
                     {
-                        // tbAdr and tbSizeText were not shown for LoRaWanServer, so they still
-                        // hold whatever text they had before.
+                        // tbAdr and tbSizeText are not shown for LoRaWanServer. Build fills them
+                        // with the stored device EUI and gateway id.
                         myDev.DevEui = tbAdr.Text;
                         myDev.Size = new Size(SizeX, SizeY);
                         myDev.Name = tbName.Text;

@@ -1105,6 +1105,8 @@ namespace ScadaProj
                     // tbPathImage the IP. Apply reads them back the same way.
                     tbPassword.Text = dev.Pass;
                     tbLogin.Text = dev.Login;
+                    tbAdr.Text = dev.DevEui;
+                    tbSizeText.Text = dev.GatewayId;
                     lbPathSound.Text = "Порт:";
                     tbPathSound.Text = dev.Port;
                     lbPathImage.Text = "Ip:";

@@ -20,11 +20,17 @@ namespace ScadaProj.Tests
 
         public VegaTests()
         {
+            vega = Server(out port);
+        }
+
+        static Process Server(out string port)
+        {
             string dir = AppDomain.CurrentDomain.BaseDirectory;
             while (!File.Exists(Path.Combine(dir, "stubs/vega/vega_server.py"))) dir = Path.GetDirectoryName(dir);
-            vega = Process.Start(new ProcessStartInfo("python3", "stubs/vega/vega_server.py 0")
+            Process server = Process.Start(new ProcessStartInfo("python3", "stubs/vega/vega_server.py 0")
             { WorkingDirectory = dir, UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true });
-            port = vega.StandardOutput.ReadLine().Split(':')[1];
+            port = server.StandardOutput.ReadLine().Split(':')[1];
+            return server;
         }
 
         public void Dispose()
@@ -121,13 +127,23 @@ namespace ScadaProj.Tests
         }
 
         [Fact]
-        public void StopClosesTheVegaSession()
+        public void StopClosesTheVegaSessionAndRunOpensOneOnTheServerNamedNow()
         {
             using (FormMain form = VegaForm())
             {
                 TextBox console = Run(form);
                 ScadaTests.Click(form, "btStop");
                 Assert.True(Ui.Pump(() => console.Text.Contains("close status = True")), console.Text);
+                Process next = Server(out string nextPort);
+                try
+                {
+                    Properties(form, 0, box => box("tbPathSound").Text = nextPort);
+                    console.Clear();
+                    Run(form);
+                    next.StandardInput.WriteLine("console from the next server");
+                    Assert.True(Ui.Pump(() => console.Text.Contains("from the next server")), console.Text);
+                }
+                finally { next.Kill(); }
             }
         }
     }

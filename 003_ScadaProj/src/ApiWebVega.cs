@@ -72,6 +72,7 @@ namespace ScadaProj
         private string Token;
         private string Login;
         private string Password;
+        private string Url;
 
         private string JsonAuth
         {
@@ -106,9 +107,11 @@ namespace ScadaProj
         {
             Login = login;
             Password = pass;
-            if (WebSockVega == null && ip != "")
+            if ((WebSockVega == null || WebSockVega.State == WebSocketState.Closed || Url != $"ws://{ip}:{port}/") && ip != "")
             {
-                WebSockVega = new WebSocket($"ws://{ip}:{port}/");
+                if (WebSockVega != null && WebSockVega.State == WebSocketState.Open) WebSockVega.Close();
+                Url = $"ws://{ip}:{port}/";
+                WebSockVega = new WebSocket(Url);
                 WebSockVega.Opened += WebSockVega_Opened;
                 WebSockVega.Error += WebSockVega_Error;
                 WebSockVega.Closed += WebSockVega_Closed;

@@ -230,6 +230,14 @@ namespace ScadaProj.Tests
                 Assert.True(Pump(() => tile(0, "btIn3").BackColor == Color.Red));
                 ((Button)tile(0, "btOffR3")).PerformClick();
                 Assert.True(Pump(() => tile(0, "btIn3").BackColor == Color.Silver));
+                // With no K button picked, the relay number picks the relay, each time anew.
+                ((Button)tile(0, "btIn3")).PerformClick();
+                foreach (int r in new[] { 5, 6 })
+                {
+                    ((NumericUpDown)tile(0, "numericUpDownR")).Value = r;
+                    ((Button)tile(0, "btOnR3")).PerformClick();
+                    Assert.True(Pump(() => tile(0, "btIn" + r).BackColor == Color.Red));
+                }
                 ((CheckBox)tile(0, "checkBoxDef")).Checked = true;
                 ((Button)tile(0, "btDefault")).PerformClick();
                 Assert.True(Pump(() => line.Command("show 27").Split(' ')[13] == "0001"));

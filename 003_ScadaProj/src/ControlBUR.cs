@@ -199,7 +199,7 @@ namespace ScadaProj
                         // Writes the field directly, so the 1..250 check in Adr is not applied
                         // here.
                         adr = setAdr;
-                        numericUpDownNextAdr.Value = setAdr;
+                        numericUpDownNextAdr.Value = Math.Min(setAdr, numericUpDownNextAdr.Maximum);
                     }
                     
                     if (resultData.Length != 0 && resultData[2] == 20 && data.Length != 0 && data[2] == 16)
@@ -530,6 +530,7 @@ namespace ScadaProj
         {
             // With no relay picked by the K buttons, the relay number from numericUpDownR (1..8)
             // is written into slot 0 instead.
+            if (btIn1.ForeColor != Color.Blue) adrR[0] = 0;
             if (adrR.Sum(x => x) == 0)
             {
                 switch ((int)numericUpDownR.Value)

@@ -23,7 +23,14 @@ namespace ScadaProj
 
         public DataLoraWan(string st)
         {
-            err = !InitializeData(st);
+            try
+            {
+                err = !InitializeData(st);
+            }
+            catch (ArgumentOutOfRangeException)
+            {
+                err = true;
+            }
         }
 
         private bool InitializeData(string st)

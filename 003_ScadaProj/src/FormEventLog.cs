@@ -107,6 +107,7 @@ namespace ScadaProj
         {
             // Fires as soon as the check cell turns dirty. Both branches write false, so whichever
             // state the click produced, the mark ends up cleared and committed.
+            if (dataGridViewLog.CurrentCell == null || dataGridViewLog.CurrentCell.ColumnIndex != 1 || !(dataGridViewLog.CurrentCell.Value is bool)) return;
             if ((bool)dataGridViewLog.Rows[dataGridViewLog.CurrentRow.Index].Cells[1].Value == false) // снятие галочки
             {
                 dataGridViewLog.Rows[dataGridViewLog.CurrentRow.Index].Cells[1].Value = false;

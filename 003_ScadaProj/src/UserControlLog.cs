@@ -314,6 +314,7 @@ namespace ScadaProj
         /// </summary>
         private void dataGridViewLog_CurrentCellDirtyStateChanged(object sender, EventArgs e)
         {
+            if (dataGridViewLog.CurrentCell.ColumnIndex != 1) return;
             if (!(bool)dataGridViewLog.Rows[this.dataGridViewLog.CurrentRow.Index].Cells[1].Value)
             {
                 dataGridViewLog.Rows[this.dataGridViewLog.CurrentRow.Index].Cells[1].Value = false;

@@ -130,6 +130,8 @@ namespace ScadaProj.Tests
                 Assert.EndsWith("Добавление не возможно, устройство неизвестно", LastMessage);
                 Get<CheckBox>(form, "checkBoxAdd").Checked = true;
                 ComboBox types = Get<ComboBox>(form, "comboBoxList");
+                // A wide, low panel takes them all in one row.
+                App.MaxSizeY = 600;
                 for (int i = 0; i < types.Items.Count; i++)
                 {
                     types.SelectedIndex = i;

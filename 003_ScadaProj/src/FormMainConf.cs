@@ -552,7 +552,7 @@ namespace ScadaProj
                         sizeX = 0;
                         sizeY += AddDevice[0].Size.Height;
                     }
-                    if ((sizeY + 269) > App.MaxSizeX || sizeX + 322 > App.MaxSizeY)
+                    if ((sizeY + 269) > App.MaxSizeY || sizeX + 322 > App.MaxSizeX)
                     {
                         MessageService.ShowMessage("Добавление не возможно, элемент за пределами расчетной области");
                         txtLog.AppendText("Добавление не возможно, элемент за пределами расчетной области", Environment.UserName);
@@ -586,7 +586,7 @@ namespace ScadaProj
                     sizeX = 0;
                     sizeY += AddDevice[0].Size.Height;
                 }
-                if ((sizeY + 269) > App.MaxSizeX || sizeX + 322 > App.MaxSizeY)
+                if ((sizeY + 269) > App.MaxSizeY || sizeX + 322 > App.MaxSizeX)
                 {
                     MessageService.ShowMessage("Добавление не возможно, элемент за пределами расчетной области");
                     txtLog.AppendText("добавление не возможно, элемент за пределами расчетной области", Environment.UserName);

@@ -29,6 +29,7 @@ namespace ScadaProj
 
             this.NameGoForm = new List<string>();
             this.TypeObjDev = new List<TypeObjScada>();
+            this.TypeObjDev.Add(default(TypeObjScada));
         }
 
         public void AddDev(Guid id, string name, TypeObjScada typeDev)

@@ -158,7 +158,8 @@ namespace ScadaProj
                 NumRadio = data[27];//Номер радиоканала
 
                 Time = (uint)(data[22] << 8) + data[23];
-                MinSec = data[31];
+                if (data.Length > 31)
+                    MinSec = data[31];
 
                 // Type 32773 uses a different bit layout, so it has its own status decoder.
                 if (TypeDev == 32773)

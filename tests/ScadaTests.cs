@@ -221,7 +221,7 @@ namespace ScadaProj.Tests
         }
 
         [Fact]
-        public void SaveCopiesMediaNextToTheProjectOnSlashPaths()
+        public void SaveCopiesMediaNextToTheProjectAndOnToAnotherFolder()
         {
             string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
             string media = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".wav");
@@ -235,10 +235,14 @@ namespace ScadaProj.Tests
             prj.AddDev(w, dev);
             prj.AddDev(w, obj);
             prj.MyForm[w].PathImage = media;
-            prj.SerializeArray(Path.Combine(dir, "p.dat"));
-            Assert.Equal(dir + Path.DirectorySeparatorChar, ArrayObj.PathPrj);
-            Assert.All(new[] { prj.MyForm[w].PathImage, dev.PathFire, obj.PathImageAlertOn },
-                p => Assert.True(p.StartsWith(dir) && File.Exists(p), p));
+            foreach (string to in new[] { dir, dir + "file", dir + "file" })
+            {
+                Directory.CreateDirectory(to);
+                prj.SerializeArray(Path.Combine(to, "p.dat"));
+                Assert.Equal(to + Path.DirectorySeparatorChar, ArrayObj.PathPrj);
+                Assert.All(new[] { prj.MyForm[w].PathImage, dev.PathFire, obj.PathImageAlertOn },
+                    p => Assert.True(p.StartsWith(to + Path.DirectorySeparatorChar + "file") && File.Exists(p), p));
+            }
         }
     }
 }

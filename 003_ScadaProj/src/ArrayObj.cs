@@ -238,9 +238,6 @@ namespace ScadaProj
     // Методы для создания таблицы событий конкретного устройства
     public void SerializeArray(string path)
     {
-      // Keeps the folder with its trailing separator, e.g. "D:\p\a.prj" gives "D:\p\". A path with
-      // no separator gives "". Set before writing: the elements write their media paths under it.
-      PathPrj = path.Substring(0, path.LastIndexOf(Path.DirectorySeparatorChar) + 1);
       MyForm.SerializeArray(path);
     }
 

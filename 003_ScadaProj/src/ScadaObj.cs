@@ -426,7 +426,8 @@ namespace ScadaProj
 			// "dir\".
 			string pathPrjInFile = pathPrj.Substring(0, pathPrj.LastIndexOf(System.IO.Path.DirectorySeparatorChar)+1);
 			// Only existing source files are copied; null or empty paths are left alone.
-			if(path != "" && System.IO.File.Exists(path) && path != pathPrj)
+			string src = GetPath(path);
+			if(path != "" && System.IO.File.Exists(src) && path != pathPrj)
 			{
 				// File.Exists is false for a directory, so Create runs every time; it has no
 				// effect when the folder already exists.
@@ -438,11 +439,14 @@ namespace ScadaProj
 				// "<id>pathImageAlertOn.png". Including MyId is what makes GetPath add the project
 				// prefix later.
 				string pathDest = pathPrjInFile + "file\\" + MyId + name + path.Substring(path.LastIndexOf("."), path.Length - path.LastIndexOf("."));
-				if(System.IO.File.Exists(pathDest) == true)
-					System.IO.File.Delete(pathDest);
-				System.IO.File.Copy(path, pathDest, true);
+				if(!String.Equals(System.IO.Path.GetFullPath(src), System.IO.Path.GetFullPath(pathDest), StringComparison.OrdinalIgnoreCase))
+				{
+					if(System.IO.File.Exists(pathDest) == true)
+						System.IO.File.Delete(pathDest);
+					System.IO.File.Copy(src, pathDest, true);
+				}
 				// Stored relative to the project folder so the project can be moved.
-				path = pathDest.Substring(pathDest.IndexOf("file"), pathDest.Length - pathDest.IndexOf("file"));
+				path = pathDest.Substring(pathPrjInFile.Length);
 			}
 		}
 

@@ -1998,13 +1998,17 @@ namespace ScadaProj
             string prj = pathPrj.Substring(0, pathPrj.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1);
             // A missing file, an empty path or the project file itself leaves the path unchanged.
             // An existing copy is deleted and replaced.
-            if (path != "" && System.IO.File.Exists(path) && path != pathPrj)
+            string src = GetPath(path);
+            if (path != "" && System.IO.File.Exists(src) && path != pathPrj)
             {
                 if (!System.IO.File.Exists(prj + "file")) new System.IO.DirectoryInfo(prj + "file").Create();
                 string newfile = prj + "file\\" + MyId + name + path.Substring(path.LastIndexOf("."), path.Length - path.LastIndexOf("."));
-                if (System.IO.File.Exists(newfile)) System.IO.File.Delete(newfile);
-                System.IO.File.Copy(path, newfile, true);
-                path = newfile.Substring(newfile.IndexOf("file"), newfile.Length - newfile.IndexOf("file"));
+                if (!String.Equals(System.IO.Path.GetFullPath(src), System.IO.Path.GetFullPath(newfile), StringComparison.OrdinalIgnoreCase))
+                {
+                    if (System.IO.File.Exists(newfile)) System.IO.File.Delete(newfile);
+                    System.IO.File.Copy(src, newfile, true);
+                }
+                path = newfile.Substring(prj.Length);
             }
         }
         #region SAVE PATH GUID SOUND

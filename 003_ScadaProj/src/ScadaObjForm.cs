@@ -692,6 +692,10 @@ namespace ScadaProj
                           }
                    }
             }
+            // Keeps the folder with its trailing separator, e.g. "D:\p\a.prj" gives "D:\p\". A
+            // path with no separator gives "". Set after the copies, which read from the old
+            // folder, and before writing: the elements write their media paths under it.
+            ArrayObj.PathPrj = path.Substring(0, path.LastIndexOf(Path.DirectorySeparatorChar) + 1);
             BinaryFormatter binarySerializer = new BinaryFormatter();
             // FileMode.Create truncates an existing project file.
             using (Stream fStream = new FileStream(path,FileMode.Create,FileAccess.Write,FileShare.None))
@@ -734,7 +738,8 @@ namespace ScadaProj
             // "file" under the current directory.
             String pathDir = pathPrj.Substring(0, pathPrj.LastIndexOf(Path.DirectorySeparatorChar) + 1);
             // A null path also skips the copy, because File.Exists(null) is false.
-            if (path != "" && System.IO.File.Exists(path) && path != pathPrj)
+            String src = GetPath(path);
+            if (path != "" && System.IO.File.Exists(src) && path != pathPrj)
             {
                 // File.Exists is false for a directory, so Create runs on every call;
                 // DirectoryInfo.Create does nothing when the folder already exists.
@@ -744,10 +749,10 @@ namespace ScadaProj
                 // LastIndexOf return -1 and Substring throws. Copy overwrites, so saving again
                 // replaces the earlier copy.
                 String path2 = pathDir + "file\\" + FormId + name + path.Substring(path.LastIndexOf("."), path.Length - path.LastIndexOf("."));
-                System.IO.File.Copy(path, path2, true);
+                if (!String.Equals(System.IO.Path.GetFullPath(src), System.IO.Path.GetFullPath(path2), StringComparison.OrdinalIgnoreCase)) System.IO.File.Copy(src, path2, true);
                 // The stored value becomes "file\<id>pathImage.png"; the FormId inside it is what
                 // GetPath and SetPath use to recognize a project-relative path.
-                path = path2.Substring(path2.IndexOf("file"), path2.Length - path2.IndexOf("file"));
+                path = path2.Substring(pathDir.Length);
             }
         }
 

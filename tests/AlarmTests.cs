@@ -169,10 +169,11 @@ namespace ScadaProj.Tests
             using (FormMain form = Form(line))
             {
                 ScadaObjDev bsu = Add<ScadaObjDev>(form, "btBsu_ke", 12);
+                ScadaObjDev brv = Add<ScadaObjDev>(form, "btBrv", 30);
                 ScadaObjDev fire = Add<ScadaObjDev>(form, "btFireSensor", 5);
                 ScadaObjDev valve = Add<ScadaObjDev>(form, "btValve", 6);
                 ScadaLogEvent log = Add<ScadaLogEvent>(form, "btLog");
-                fire.IdInDev = valve.IdInDev = log.IdInDev = bsu.MyId;
+                fire.IdInDev = valve.IdInDev = brv.IdInDev = log.IdInDev = bsu.MyId;
                 ScadaTests.Click(form, "btRun");
                 UserControlFireSensor fireView = ScadaTests.All<UserControlFireSensor>(form).Single();
                 UserControlValve valveView = ScadaTests.All<UserControlValve>(form).Single();
@@ -183,6 +184,9 @@ namespace ScadaProj.Tests
                 line.Command("event 12 21 5");
                 Assert.True(Ui.Pump(() => !fireView.Alert && Messages(view).Count() == 3));
                 Assert.Equal(new[] { 0, 9, 21 }.Select(c => CommonTools.arrEvent[c]), Messages(view));
+                // the input of a BRV (not in alarm mode) shows on its tile
+                line.Command("event 12 31 30");
+                Assert.True(Ui.Pump(() => ScadaTests.All<UserControlBrv>(form).Single().BrvIn));
                 ScadaTests.Click(form, "btStop");
             }
         }

@@ -346,6 +346,8 @@ namespace ScadaProj
                     txtDev.Location = new Point(10, pictureBox.Size.Height - 18);
                     txtAdr.Location = new Point(pictureBox.Size.Width - 60, pictureBox.Size.Height - 18);
                     MyDev.NewEventDev += MyDev_NewEventDev;
+                    // Not polled in this mode: the input comes with the BSU-KE's events.
+                    MyDev.NewEventDev += MyDev_UpdateByte1;
                 }
                 else if (MyDev.InOutData)
                 {

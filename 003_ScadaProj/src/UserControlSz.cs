@@ -436,14 +436,14 @@ namespace ScadaProj
 
 
                                            // The button is yellow only when lost contact is the
-                                           // sole message, red when there are messages and none
-                                           // mentions lost contact, and green when there are none.
+                                           // sole message, red when there are any other messages,
+                                           // and green when there are none.
                                            // The "nolink" text does not contain the lost-contact
                                            // phrase, so AlertNoLink on its own gives red.
                                            if (st != "" && st == "Нет связи\r\n")
                                                btStatus.BackColor = Color.Yellow;
                                            else
-                                               if (st != "" && st.IndexOf("Нет связи") == -1)
+                                               if (st != "")
                                                    btStatus.BackColor = Color.Red;
                                                else
                                                    if (st == "")

@@ -137,6 +137,7 @@ namespace ScadaProj
             txtText.MouseMove += UserControlLb_MouseMove;
             Leave += UserControlLb_Leave;
             txtText.PreviewKeyDown += TxtText_PreviewKeyDown;
+            txtText.KeyUp += TxtText_KeyUp;
         }
 
         /// <summary>
@@ -158,6 +159,12 @@ namespace ScadaProj
                     Location = new Point(Location.X, Location.Y - 1);
                 UpdateData();
             }
+        }
+
+        private void TxtText_KeyUp(object sender, KeyEventArgs e)
+        {
+            if (!BlockLocation)
+                UpdateData();
         }
 
         private void TxtText_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)

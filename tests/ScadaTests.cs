@@ -139,18 +139,23 @@ namespace ScadaProj.Tests
             using (FormMain form = NewForm())
             {
                 Click(form, "btCO");
+                Click(form, "btBsu_ke");
                 form.Show();
                 TreeView tree = All<TreeView>(form).Single();
                 tree.SelectedNode = tree.Nodes[0].Nodes[0];
                 pnProperties pn = All<pnProperties>(form).Single();
                 pn.Controls.Find("tbName", true)[0].Text = "Котельная";
                 pn.Controls.Find("tbAdr", true)[0].Text = "9";
+                // the simplified view takes its source (the BSU-KE) as well
+                ((CheckBox)pn.Controls.Find("cbMessage", true)[0]).Checked = true;
+                ((ComboBox)pn.Controls.Find("cbIn", true)[0]).SelectedIndex = 0;
                 ((Button)pn.Controls.Find("btApply", true)[0]).PerformClick();
                 Pump();
                 UserControlSz sz = All<UserControlSz>(form).Single();
                 Assert.Equal("Котельная", sz.MyDev.Name);
                 Assert.Equal(9, sz.Adr);
                 Assert.Equal("Котельная", tree.Nodes[0].Nodes[0].Text);
+                Assert.Equal(tree.Nodes[0].Nodes[1].Tag, sz.MyDev.IdInDev);
             }
         }
 

@@ -406,10 +406,10 @@ namespace ScadaProj
             // InitializeLog filled it (valve checkbox checked, or Brv in alarm mode), and myIn
             // otherwise. For LogEvent dev is null and both checkboxes stay unchecked, so it takes
             // the first branch.
-            if (cbIn.SelectedIndex != -1 && !cbValveForTheBsuke.Checked && (dev == null || dev.TypeDevice != TypeObjScada.Brv) && !cbMessage.Checked)
+            if (cbIn.SelectedIndex != -1 && (!cbValveForTheBsuke.Checked || dev.TypeDevice == TypeObjScada.Valve) && (dev == null || dev.TypeDevice != TypeObjScada.Brv))
                 idInDev = myIn.IdInDev[cbIn.SelectedIndex];
 
-            else if (cbIn.SelectedIndex != -1 && cbValveForTheBsuke.Checked)
+            else if (cbIn.SelectedIndex != -1 && cbValveForTheBsuke.Checked && dev.TypeDevice != TypeObjScada.Valve)
                 idInDev = myLog.IdInDev[cbIn.SelectedIndex];
 
             else if(cbIn.SelectedIndex != -1 && dev.TypeDevice == TypeObjScada.Brv && cbMessage.Checked)

@@ -359,7 +359,7 @@ namespace ControlLibrary
             return bytes;
         }
 
-        private void btTestSound_Click(object sender, EventArgs e) {
+        private void btSetAdr_Click(object sender, EventArgs e) {
             if (setAdr == 0) {
                 // Distribution starts at the chosen address, which also becomes the block start.
                 setAdr = (byte)numericUpDownNextAdr.Value;
@@ -382,7 +382,7 @@ namespace ControlLibrary
             controlH |= 0x01;
         }
 
-        private void ControlSZ_Load(object sender, EventArgs e) {
+        private void ControlBRV8_Load(object sender, EventArgs e) {
             pictureBox1.ContextMenuStrip = this.contextMenuStripConfig;
             help.AutoPopDelay = 20000;
             help.SetToolTip(pictureBox1, "Блок расширения входов БРВ-8 предназначен для согласования\r\n дискретных сигналов с интерфейсом RS485 по командам от\r\nустройства–\"мастера\". Блок может применяться в системе\r\nавтоматического контроля загазованности САКЗ-МК-3Е и других\r\nсистемах автоматизированного и автоматического управления.");
@@ -397,7 +397,7 @@ namespace ControlLibrary
             helpForm.ShowDialog();
         }
 
-        private void button1_Click_1(object sender, EventArgs e) {
+        private void btDefault_Click(object sender, EventArgs e) {
             // A second press before the next GetData call cancels the pending write.
             if (numR != 1)
                 numR = 1;

@@ -516,7 +516,7 @@ namespace ControlLibrary
         /// Toggles handout. Starting takes the first address from numericUpDownNextAdr (1..241).
         /// Cancelling puts adr0 back to adr1 - 1.
         /// </summary>
-        private void btTestSound_Click(object sender, EventArgs e)
+        private void btSetAdr_Click(object sender, EventArgs e)
         {
             if (setAdr == 0)
             {
@@ -537,7 +537,7 @@ namespace ControlLibrary
         }
 
 
-        void button1_Click(object sender, EventArgs e)
+        void btOnR3_Click(object sender, EventArgs e)
         {
             onOff = 0x01;
             WriteR();
@@ -572,7 +572,7 @@ namespace ControlLibrary
             write = true;
         }
 
-        private void ControlSZ_Load(object sender, EventArgs e)
+        private void ControlBUR_Load(object sender, EventArgs e)
         {
             pictureBox1.ContextMenuStrip = contextMenuStripConfig;
             help.SetToolTip(pictureBox1, "Блок управления реле БУР-8");

@@ -128,7 +128,7 @@ namespace ScadaProj
             this.btSetAdr.TabIndex = 3;
             this.btSetAdr.Text = "Раздать адреса";
             this.btSetAdr.UseVisualStyleBackColor = true;
-            this.btSetAdr.Click += new System.EventHandler(this.btTestSound_Click);
+            this.btSetAdr.Click += new System.EventHandler(this.btSetAdr_Click);
             // 
             // contextMenuStripConfig
             // 
@@ -206,7 +206,7 @@ namespace ScadaProj
             this.btDefault.TabIndex = 13;
             this.btDefault.Text = "save";
             this.btDefault.UseVisualStyleBackColor = true;
-            this.btDefault.Click += new System.EventHandler(this.button1_Click_1);
+            this.btDefault.Click += new System.EventHandler(this.btDefault_Click);
             // 
             // checkBoxDef
             // 
@@ -400,7 +400,7 @@ namespace ScadaProj
             this.Controls.Add(this.panel1);
             this.Name = "ControlBRV8";
             this.Size = new System.Drawing.Size(320, 266);
-            this.Load += new System.EventHandler(this.ControlSZ_Load);
+            this.Load += new System.EventHandler(this.ControlBRV8_Load);
             this.contextMenuStripConfig.ResumeLayout(false);
             this.panel1.ResumeLayout(false);
             this.panel1.PerformLayout();

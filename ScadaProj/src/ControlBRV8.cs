@@ -342,7 +342,7 @@ namespace ScadaProj
             return listOutArray;
         }
 
-        private void btTestSound_Click(object sender, EventArgs e)
+        private void btSetAdr_Click(object sender, EventArgs e)
         {
             byte num;
             if (setAdr == 0)
@@ -368,7 +368,7 @@ namespace ScadaProj
             controlH = (byte)(0x01 | controlH);
         }
 
-        private void ControlSZ_Load(object sender, EventArgs e)
+        private void ControlBRV8_Load(object sender, EventArgs e)
         {
             pictureBox1.ContextMenuStrip = contextMenuStripConfig;
             help.AutoPopDelay = 20000;
@@ -396,7 +396,7 @@ namespace ScadaProj
         private readonly byte[] sendData20 = new byte[] { 0x00, 0x00, 0x00, 0x0A };
         private readonly byte[] sendData16 = new byte[] { 0x00, 0x0A, 0x00, 0x08 };
 
-        private void button1_Click_1(object sender, EventArgs e)
+        private void btDefault_Click(object sender, EventArgs e)
         {
             // Toggles the one-shot write; pressing twice before the next poll cancels it.
             if (numR != 1)

@@ -120,7 +120,7 @@ namespace ScadaProj
             this.btOnR3.TabIndex = 5;
             this.btOnR3.Text = "Вкл";
             this.btOnR3.UseVisualStyleBackColor = true;
-            this.btOnR3.Click += new System.EventHandler(this.button1_Click);
+            this.btOnR3.Click += new System.EventHandler(this.btOnR3_Click);
             // 
             // btSetAdr
             // 
@@ -130,7 +130,7 @@ namespace ScadaProj
             this.btSetAdr.TabIndex = 3;
             this.btSetAdr.Text = "Раздать адреса";
             this.btSetAdr.UseVisualStyleBackColor = true;
-            this.btSetAdr.Click += new System.EventHandler(this.btTestSound_Click);
+            this.btSetAdr.Click += new System.EventHandler(this.btSetAdr_Click);
             // 
             // contextMenuStripConfig
             // 
@@ -455,7 +455,7 @@ namespace ScadaProj
             this.Controls.Add(this.panel1);
             this.Name = "ControlBUR";
             this.Size = new System.Drawing.Size(320, 266);
-            this.Load += new System.EventHandler(this.ControlSZ_Load);
+            this.Load += new System.EventHandler(this.ControlBUR_Load);
             this.contextMenuStripConfig.ResumeLayout(false);
             this.panel1.ResumeLayout(false);
             this.panel1.PerformLayout();

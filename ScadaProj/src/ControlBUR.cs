@@ -491,7 +491,7 @@ namespace ScadaProj
             return list;
         }
 
-        private void btTestSound_Click(object sender, EventArgs e)
+        private void btSetAdr_Click(object sender, EventArgs e)
         {
             if (setAdr == 0)
             {
@@ -515,7 +515,7 @@ namespace ScadaProj
             }
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void btOnR3_Click(object sender, EventArgs e)
         {
             onOff = 1;
             WriteR();
@@ -564,7 +564,7 @@ namespace ScadaProj
             write = true;
         }
 
-        private void ControlSZ_Load(object sender, EventArgs e)
+        private void ControlBUR_Load(object sender, EventArgs e)
         {
             pictureBox1.ContextMenuStrip = contextMenuStripConfig;
             help.SetToolTip(pictureBox1, "Блок управления реле БУР-8");

@@ -213,7 +213,7 @@ namespace ScadaProj
             };
             ClassControlHelper.InvokeEx(this, updateProgress);
         }
-        private void FormConf_FormClosed(object sender, FormClosedEventArgs e)
+        private void FormDevConf_FormClosed(object sender, FormClosedEventArgs e)
         {
             // If a worker is still running when the window closes, it is told to stop. Without
             // this line it would keep sending after the form is gone.
@@ -407,7 +407,7 @@ namespace ScadaProj
             this.MinimumSize = new System.Drawing.Size(528, 296);
             this.Name = "FormDevConf";
             this.Text = "FormDevConf";
-            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.FormConf_FormClosed);
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.FormDevConf_FormClosed);
             this.groupBox.ResumeLayout(false);
             this.groupBox.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox)).EndInit();

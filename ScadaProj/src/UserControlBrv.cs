@@ -244,21 +244,21 @@ namespace ScadaProj
             this.BackColor = Color.Transparent;
 
             #region События мыши
-            btStatus.KeyDown += new KeyEventHandler(UserControlFireSensor_KeyDown);
-            this.KeyDown += new KeyEventHandler(UserControlFireSensor_KeyDown);
-            txtAdr.KeyDown += new KeyEventHandler(UserControlFireSensor_KeyDown);
-            txtDev.KeyDown += new KeyEventHandler(UserControlFireSensor_KeyDown);
+            btStatus.KeyDown += new KeyEventHandler(UserControlBrv_KeyDown);
+            this.KeyDown += new KeyEventHandler(UserControlBrv_KeyDown);
+            txtAdr.KeyDown += new KeyEventHandler(UserControlBrv_KeyDown);
+            txtDev.KeyDown += new KeyEventHandler(UserControlBrv_KeyDown);
 
 
-            btStatus.Click += new EventHandler(UserControlFireSensor_Click);
-            pictureBox.Click += new EventHandler(UserControlFireSensor_Click);
-            this.Click += new EventHandler(UserControlFireSensor_Click);
-            this.Paint += new PaintEventHandler(UserControlFireSensor_Paint);
-            this.Leave += new EventHandler(UserControlFireSensor_Leave);
+            btStatus.Click += new EventHandler(UserControlBrv_Click);
+            pictureBox.Click += new EventHandler(UserControlBrv_Click);
+            this.Click += new EventHandler(UserControlBrv_Click);
+            this.Paint += new PaintEventHandler(UserControlBrv_Paint);
+            this.Leave += new EventHandler(UserControlBrv_Leave);
 
-            pictureBox.MouseMove += new MouseEventHandler(UserControlFireSensor_MouseMove);
-            this.MouseMove += new MouseEventHandler(UserControlFireSensor_MouseMove);
-            btStatus.MouseMove += new MouseEventHandler(UserControlFireSensor_MouseMove);
+            pictureBox.MouseMove += new MouseEventHandler(UserControlBrv_MouseMove);
+            this.MouseMove += new MouseEventHandler(UserControlBrv_MouseMove);
+            btStatus.MouseMove += new MouseEventHandler(UserControlBrv_MouseMove);
 
             #endregion
 
@@ -282,7 +282,7 @@ namespace ScadaProj
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void UserControlFireSensor_KeyDown(object sender, KeyEventArgs e)
+        private void UserControlBrv_KeyDown(object sender, KeyEventArgs e)
         {
             if (!BlockLocation)
             {
@@ -548,7 +548,7 @@ namespace ScadaProj
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        void UserControlFireSensor_Click(object sender, EventArgs e)
+        void UserControlBrv_Click(object sender, EventArgs e)
         {
             // The border turns blue and the picture takes focus only when a ClickControl handler
             // is attached. Otherwise a click changes nothing.
@@ -566,7 +566,7 @@ namespace ScadaProj
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void UserControlFireSensor_Paint(object sender, PaintEventArgs e)
+        private void UserControlBrv_Paint(object sender, PaintEventArgs e)
         {
             DrawBorder(e.Graphics);
         }
@@ -575,7 +575,7 @@ namespace ScadaProj
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void UserControlFireSensor_Leave(object sender, EventArgs e)
+        private void UserControlBrv_Leave(object sender, EventArgs e)
         {
             // Losing focus hides the border by redrawing it with a transparent pen.
             pen = new Pen(Color.Transparent, 2);
@@ -595,7 +595,7 @@ namespace ScadaProj
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void UserControlFireSensor_MouseMove(object sender, MouseEventArgs e)
+        private void UserControlBrv_MouseMove(object sender, MouseEventArgs e)
         {
             // The widget, not the child control under the mouse, is reported as sender.
             if (MouseMoveControl != null) MouseMoveControl(this, e);

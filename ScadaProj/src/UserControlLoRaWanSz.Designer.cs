@@ -26,13 +26,13 @@ namespace ScadaProj
         {
             InitializeComponent();
             BackColor = Color.Transparent;
-            this.KeyDown += UserControlSz_KeyDown;
-            this.pictureBox.Click += UserControlSz_Click;
-            Click += new EventHandler(UserControlSz_Click);
-            Paint += new PaintEventHandler(UserControlSz_Paint);
-            Leave += new EventHandler(UserControlSz_Leave);
-            pictureBox.MouseMove += new MouseEventHandler(UserControlSz_MouseMove);
-            MouseMove += new MouseEventHandler(UserControlSz_MouseMove);
+            this.KeyDown += UserControlLoRaWanSz_KeyDown;
+            this.pictureBox.Click += UserControlLoRaWanSz_Click;
+            Click += new EventHandler(UserControlLoRaWanSz_Click);
+            Paint += new PaintEventHandler(UserControlLoRaWanSz_Paint);
+            Leave += new EventHandler(UserControlLoRaWanSz_Leave);
+            pictureBox.MouseMove += new MouseEventHandler(UserControlLoRaWanSz_MouseMove);
+            MouseMove += new MouseEventHandler(UserControlLoRaWanSz_MouseMove);
             pictureBox.PreviewKeyDown += pictureBox_PreviewKeyDown;
 
             _context = SynchronizationContext.Current;

@@ -21,7 +21,7 @@ namespace ScadaProj
                 UserPreviewKeyDown(this, e);
         }
 
-        private void UserControlSz_KeyDown(object sender, KeyEventArgs e)
+        private void UserControlLoRaWanSz_KeyDown(object sender, KeyEventArgs e)
         {
             // While the location is locked, keys neither move the tile nor write back to the
             // device.
@@ -46,7 +46,7 @@ namespace ScadaProj
         /// Событие объекта
         /// </summary>
         public event EventHandler ClickControl;
-        private void UserControlSz_Click(object sender, EventArgs e)
+        private void UserControlLoRaWanSz_Click(object sender, EventArgs e)
         {
             // The highlight and focus change happen only when something is subscribed to
             // ClickControl.
@@ -62,19 +62,19 @@ namespace ScadaProj
             }
         }
 
-        private void UserControlSz_Leave(object sender, EventArgs e)
+        private void UserControlLoRaWanSz_Leave(object sender, EventArgs e)
         {
             // A transparent pen hides the border when focus leaves the tile.
             pen = new Pen(Color.Transparent, 2);
             this.Refresh();
         }
 
-        private void UserControlSz_Paint(object sender, PaintEventArgs e)
+        private void UserControlLoRaWanSz_Paint(object sender, PaintEventArgs e)
         {
             DrawBorder(e.Graphics);
         }
         #endregion
-        private void UserControlSz_MouseMove(object sender, MouseEventArgs e)
+        private void UserControlLoRaWanSz_MouseMove(object sender, MouseEventArgs e)
         {
             if (MouseMoveControl != null)
                 MouseMoveControl(this, e);

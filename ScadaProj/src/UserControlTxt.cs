@@ -130,12 +130,12 @@ namespace ScadaProj
             BackColor = Color.Transparent;
             KeyDown += UserControlTxt_KeyDown;
             txtText.KeyDown += UserControlTxt_KeyDown;
-            Paint += UserControlLb_Paint;
-            Click += UserControlLb_Click;
-            txtText.Click += UserControlLb_Click;
-            MouseMove += UserControlLb_MouseMove;
-            txtText.MouseMove += UserControlLb_MouseMove;
-            Leave += UserControlLb_Leave;
+            Paint += UserControlTxt_Paint;
+            Click += UserControlTxt_Click;
+            txtText.Click += UserControlTxt_Click;
+            MouseMove += UserControlTxt_MouseMove;
+            txtText.MouseMove += UserControlTxt_MouseMove;
+            Leave += UserControlTxt_Leave;
             txtText.PreviewKeyDown += TxtText_PreviewKeyDown;
             txtText.KeyUp += TxtText_KeyUp;
         }
@@ -173,13 +173,13 @@ namespace ScadaProj
                 UserPreviewKeyDown(this, e);
         }
 
-        private void UserControlLb_Leave(object sender, EventArgs e)
+        private void UserControlTxt_Leave(object sender, EventArgs e)
         {
             pen = new Pen(Color.Transparent, 2);
             Refresh();
         }
 
-        private void UserControlLb_MouseMove(object sender, MouseEventArgs e)
+        private void UserControlTxt_MouseMove(object sender, MouseEventArgs e)
         {
             if (MouseMoveControl != null)
                 MouseMoveControl(this, e);
@@ -192,7 +192,7 @@ namespace ScadaProj
         /// goes to the text box so that arrow keys reach the key handler and Leave later clears the
         /// border.
         /// </summary>
-        private void UserControlLb_Click(object sender, EventArgs e)
+        private void UserControlTxt_Click(object sender, EventArgs e)
         {
             if (ClickControl != null)
             {
@@ -203,7 +203,7 @@ namespace ScadaProj
             }
         }
 
-        private void UserControlLb_Paint(object sender, PaintEventArgs e)
+        private void UserControlTxt_Paint(object sender, PaintEventArgs e)
         {
             DrawBorder(e.Graphics);
         }

@@ -88,7 +88,7 @@ namespace ScadaProj
         /// Highlights the border only when someone listens; unlike the other elements it does not
         /// set focus itself.
         /// </summary>
-        private void UserControlValve_Click(object sender, EventArgs e)
+        private void UserControlVegaServer_Click(object sender, EventArgs e)
         {
             if (ClickControl != null)
             {
@@ -98,18 +98,18 @@ namespace ScadaProj
             }
         }
 
-        private void UserControlValve_Paint(object sender, PaintEventArgs e)
+        private void UserControlVegaServer_Paint(object sender, PaintEventArgs e)
         {
             DrawBorder(e.Graphics);
         }
 
-        private void UserControlValve_Leave(object sender, EventArgs e)
+        private void UserControlVegaServer_Leave(object sender, EventArgs e)
         {
             pen = new Pen(Color.Transparent, 2);
             Refresh();
         }
 
-        private void UserControlValve_MouseMove(object sender, MouseEventArgs e)
+        private void UserControlVegaServer_MouseMove(object sender, MouseEventArgs e)
         {
             if (MouseMoveControl != null)
                 MouseMoveControl(this, e);
@@ -119,18 +119,18 @@ namespace ScadaProj
         {
             InitializeComponent();
             BackColor = Color.Transparent;
-            tbConsole.KeyDown += UserControlValve_KeyDown;
-            KeyDown += UserControlValve_KeyDown;
-            tbIP.KeyDown += UserControlValve_KeyDown;
-            tbPort.KeyDown += UserControlValve_KeyDown;
-            tbConsole.Click += UserControlValve_Click;
-            tbIP.Click += UserControlValve_Click;
-            Click += UserControlValve_Click;
-            Paint += UserControlValve_Paint;
-            Leave += UserControlValve_Leave;
-            tbConsole.MouseMove += UserControlValve_MouseMove;
-            MouseMove += UserControlValve_MouseMove;
-            tbIP.MouseMove += UserControlValve_MouseMove;
+            tbConsole.KeyDown += UserControlVegaServer_KeyDown;
+            KeyDown += UserControlVegaServer_KeyDown;
+            tbIP.KeyDown += UserControlVegaServer_KeyDown;
+            tbPort.KeyDown += UserControlVegaServer_KeyDown;
+            tbConsole.Click += UserControlVegaServer_Click;
+            tbIP.Click += UserControlVegaServer_Click;
+            Click += UserControlVegaServer_Click;
+            Paint += UserControlVegaServer_Paint;
+            Leave += UserControlVegaServer_Leave;
+            tbConsole.MouseMove += UserControlVegaServer_MouseMove;
+            MouseMove += UserControlVegaServer_MouseMove;
+            tbIP.MouseMove += UserControlVegaServer_MouseMove;
             // The control must be constructed on the UI thread; UpdateControl and console messages
             // are posted through this context.
             _context = SynchronizationContext.Current;
@@ -138,7 +138,7 @@ namespace ScadaProj
 
         SynchronizationContext _context;
         Pen pen = new Pen(Color.Transparent, 2);
-        private void UserControlValve_KeyDown(object sender, KeyEventArgs e)
+        private void UserControlVegaServer_KeyDown(object sender, KeyEventArgs e)
         {
             if (!BlockLocation)
             {

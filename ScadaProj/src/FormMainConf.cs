@@ -388,7 +388,7 @@ namespace ScadaProj
         {
             Action action = () =>
             {
-                if (AddDevice != null && data != null && data.Length > 0 && sendCommand.GetMaster == 1)
+                if (AddDevice != null && data != null && data.Length > 0 && sendCommand.GetMaster == (int)Master.Run)
                 {
                     int idx = 0;
                     while (idx < AddDevice.Count)
@@ -596,10 +596,10 @@ namespace ScadaProj
                 {
                     AddDevice = new List<ControlAddDevice>();                    
                 }
-                // If nothing is selected (index -1) or the index is above 9, t keeps the value 0.
+                // If nothing is selected (index -1) or the index is above 9, t stays rei (unknown).
                 // Combo positions 0 to 9 map to types in this order, so the items filled by
                 // App.SetComboBoxList must keep the same order.
-                TypeDev t = 0;                
+                TypeDev t = TypeDev.rei;                
                 switch (comboBoxList.SelectedIndex)
                 {
                     case 0: t = TypeDev.bsu_ke ;break;

@@ -152,7 +152,6 @@ namespace ScadaProj
                 select = new GetDataReq.Select() { limit = limit }
             };
 
-            string jsonReq = JsonConvert.SerializeObject(req);
             WebSockVega.Send(JsonConvert.SerializeObject(req));
         }
 

@@ -143,7 +143,6 @@ namespace ScadaProj
 
         private void sendCommand_WorkCompleted(bool canc)
         {
-            bool Can = canc;
         }
 
         private void sendCommand_ProcessData(byte[] data)

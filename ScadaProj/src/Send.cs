@@ -103,7 +103,6 @@ namespace ScadaProj
         /// </summary>
         public void SendCommand()
         {
-            bool cancel;
             try
             {
                 if (!PortOpen()) return;
@@ -118,14 +117,14 @@ namespace ScadaProj
                 serialPort.Dispose();
                 ProcessChenged(master == Master.FindDev ? "listBox_Port is closed..._" : "Port is closed..._");
             }
-            catch (InvalidOperationException ex) { ProcessChenged("ERROR: " + ex.Message); WorkCompleted(Cancel = cancel = true); }
-            catch (UnauthorizedAccessException ex) { ProcessChenged("ERROR: " + ex.Message); WorkCompleted(Cancel = cancel = true); }
-            catch (System.IO.IOException ex) { ProcessChenged("ERROR: " + ex.Message); WorkCompleted(Cancel = cancel = true); }
-            catch (NullReferenceException ex) { ProcessChenged("ERROR: " + ex.Message); WorkCompleted(Cancel = cancel = true); }
-            catch (Exception ex) { ProcessChenged("ERROR: " + ex.Message); WorkCompleted(Cancel = cancel = true); }
+            catch (InvalidOperationException ex) { ProcessChenged("ERROR: " + ex.Message); WorkCompleted(Cancel = true); }
+            catch (UnauthorizedAccessException ex) { ProcessChenged("ERROR: " + ex.Message); WorkCompleted(Cancel = true); }
+            catch (System.IO.IOException ex) { ProcessChenged("ERROR: " + ex.Message); WorkCompleted(Cancel = true); }
+            catch (NullReferenceException ex) { ProcessChenged("ERROR: " + ex.Message); WorkCompleted(Cancel = true); }
+            catch (Exception ex) { ProcessChenged("ERROR: " + ex.Message); WorkCompleted(Cancel = true); }
             Thread.Sleep(100);
             // After an exception the port may still be open, so it is closed here as well.
-            try { if (serialPort.IsOpen) serialPort.Close(); } catch (Exception ex) { ProcessChenged("ERROR: " + ex.Message); WorkCompleted(Cancel = cancel = true); }
+            try { if (serialPort.IsOpen) serialPort.Close(); } catch (Exception ex) { ProcessChenged("ERROR: " + ex.Message); WorkCompleted(Cancel = true); }
         }
         /// <summary>
         /// Returns true only when this call opened the port. A port that is already open is

@@ -315,7 +315,7 @@ namespace ScadaProj
                         adr = Byte.Parse(txtAdr.Text);
 
                 }
-                catch(Exception ex){}
+                catch(Exception){}
                 return adr;
             }
             // This replaces any state tooltip with the address alone until Alert is set again.

@@ -837,7 +837,7 @@ namespace ControlLibrary
 					// Same layout as DefConf, with a fixed first byte and the point address adr in
 					// the second. Modbus address 0 is broadcast, so no device answers this frame.
 					result = new byte[] { 0, 0x1E, 0, 4, 8, 1, (byte)adr, 0xAA, 0xCC, 3, 0, 1, 0 };
-					result = modbus.getFirmCommand(0x10, result, (byte)0);
+					result = modbus.getFirmCommand(0x10, result, 0);
 				}
 				return result;
 			}
@@ -857,7 +857,7 @@ namespace ControlLibrary
 				byte[] command = new byte[] { 0, 0x1E, 0, 0x04, 0x08, AdrBsu, Adr, 0xAA, 0xCC,
                                       PowerR, NumR, Slave, Slave};
 				Modbus modbus = new Modbus();
-				return modbus.getFirmCommand(0x10, command, (byte)0);
+				return modbus.getFirmCommand(0x10, command, 0);
 			}
 			catch (Exception e)
 			{
@@ -885,7 +885,7 @@ namespace ControlLibrary
                                       PowerR, NumR, Slave, 0};
 				}
 				Modbus modbus = new Modbus();
-				return modbus.getFirmCommand(0x10, command, (byte)0);
+				return modbus.getFirmCommand(0x10, command, 0);
 			}
 			catch (Exception e)
 			{

@@ -2688,7 +2688,7 @@ namespace ScadaProj
                 case 5: { value.Add(WriteIndexEvent()); command = 0; break; }
                 // 0x1D asks for 29 registers, which comes back as 3 + 58 + 2 = 63 bytes. This is
                 // why DecodeData treats only BSU frames longer than 62 bytes as full data.
-                case 0: { Modbus mF = new Modbus(); value.Add(mF.getFirmCommand((byte)3, sendData, (byte)Adr)); break; }
+                case 0: { Modbus mF = new Modbus(); value.Add(mF.getFirmCommand(3, sendData, Adr)); break; }
             }
             GetData = value;
         }
@@ -2735,7 +2735,7 @@ namespace ScadaProj
                 // from 0x000A instead. That reply is 3 + 16 + 2 = 21 bytes, so the poll after it
                 // reads the status block again, and the two requests alternate. Before any reply
                 // resultData is empty, so the status block is read first.
-                byte[] temp = resultData.Length < 25 ?  mF.getFirmCommand((byte)3, sendData20, adr) :  mF.getFirmCommand((byte)3, sendData16, adr);
+                byte[] temp = resultData.Length < 25 ?  mF.getFirmCommand(3, sendData20, adr) :  mF.getFirmCommand(3, sendData16, adr);
                 value.Add(temp);
             }
             GetData = value;
@@ -2749,7 +2749,7 @@ namespace ScadaProj
             // leaves it at 1.
             if (value.Count == 0 && writeStatusPde <= 2)
             {
-                byte[] temp = resultData.Length < 25 ? mF.getFirmCommand((byte)3, sendData20, adr) : mF.getFirmCommand((byte)3, sendData16, adr);
+                byte[] temp = resultData.Length < 25 ? mF.getFirmCommand(3, sendData20, adr) : mF.getFirmCommand(3, sendData16, adr);
                 value.Add(temp);
             }
             else if (value.Count == 0 && writeStatusPde > 2)
@@ -2757,7 +2757,7 @@ namespace ScadaProj
                 // This is function 16, one register at 0x0005 (2 data bytes), with the high and
                 // low status bytes taken from the shared alert system.
                 byte[] req = new byte[] { 0, 0x05, 0, 1, 2, myAlert.GetStatusH(), myAlert.GetStatusL() };
-                byte[] temp = mF.getFirmCommand((byte)16, req, adr);
+                byte[] temp = mF.getFirmCommand(16, req, adr);
                 value.Add(temp);
                 writeStatusPde = 0;
             }
@@ -2771,7 +2771,7 @@ namespace ScadaProj
             if (!wrireR)
             {
                 Modbus mF = new Modbus();
-                byte[] temp = mF.getFirmCommand((byte)3, new byte[] { 0x00, 0x00, 0x00, 0x0a }, (byte)Adr);
+                byte[] temp = mF.getFirmCommand(3, new byte[] { 0x00, 0x00, 0x00, 0x0a }, Adr);
                 value.Add(temp);
             }
             else
@@ -2779,7 +2779,7 @@ namespace ScadaProj
                 Modbus mF = new Modbus();
                 // This is a one-shot write of OnOff to register 0x0005. wrireR is cleared as soon
                 // as the request is built, and the next poll goes back to reading.
-                value.Add(mF.getFirmCommand((byte)16, new byte[] { 0x00, 0x05, 0x00, 0x01, 0x02, OnOff, 0x00 }, (byte)Adr));
+                value.Add(mF.getFirmCommand(16, new byte[] { 0x00, 0x05, 0x00, 0x01, 0x02, OnOff, 0x00 }, Adr));
                 wrireR = false;
             }
             GetData = value;
@@ -2790,7 +2790,7 @@ namespace ScadaProj
             if (!wrireR)
             {
                 Modbus mF = new Modbus();
-                byte[] temp = mF.getFirmCommand((byte)(3), new byte[] { 0x00, 0x00, 0x00, 0x0a }, (byte)Adr);
+                byte[] temp = mF.getFirmCommand(3, new byte[] { 0x00, 0x00, 0x00, 0x0a }, Adr);
                 // readAdrBrv toggles on every read poll. One poll reads this relay's own address;
                 // the next reads one extra address from ArrayAdrBrv.
                 if (readAdrBrv)
@@ -2798,7 +2798,7 @@ namespace ScadaProj
                     readAdrBrv = false;
                     if (ArrayAdrBrv[indexAdrBrv] != 0)
                     {
-                        temp = mF.getFirmCommand((byte)(3), new byte[] { 0x00, 0x00, 0x00, 0x0a }, ArrayAdrBrv[indexAdrBrv]);
+                        temp = mF.getFirmCommand(3, new byte[] { 0x00, 0x00, 0x00, 0x0a }, ArrayAdrBrv[indexAdrBrv]);
                     }
                     // The extra-address index runs 1..11 and wraps back to 1, so slot 0 is
                     // never polled from here; an empty slot reads the relay's own address.
@@ -2813,7 +2813,7 @@ namespace ScadaProj
             else
             {
                 Modbus mF = new Modbus();
-                value.Add(mF.getFirmCommand((byte)16, new byte[] { 0x00, 0x05, 0x00, 0x01, 0x02, OnOff, 0x00 }, (byte)Adr));
+                value.Add(mF.getFirmCommand(16, new byte[] { 0x00, 0x05, 0x00, 0x01, 0x02, OnOff, 0x00 }, Adr));
                 wrireR = false;
             }
             GetData = value;
@@ -2843,7 +2843,7 @@ namespace ScadaProj
                 else numEvent = numEvent + 3 <= countEvent ? numEvent + 3 : countEvent;
                 sendDataEvent = new byte[] { 0x00, 0x03, 0x00, 0x02, 0x04, (byte)(numEvent >> 18), (byte)(numEvent >> 16), (byte)(numEvent >> 8), (byte)(numEvent) };
             }
-            return mF.getFirmCommand((byte)0x10, sendDataEvent, (byte)Adr);
+            return mF.getFirmCommand(0x10, sendDataEvent, Adr);
         }
         /// <summary>
         /// Each BSU frame carries three 10-byte event records at offsets 17, 27 and 37. Each record

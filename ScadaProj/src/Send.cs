@@ -542,7 +542,7 @@ namespace ScadaProj
                     // Modbus read of 10 registers starting at register 0 from the current scan
                     // address. Adr is advanced after the frame is built, so the reply belongs to
                     // Adr - 1.
-                    ret.Add(mod.getFirmCommand((byte)3, new byte[] { 0, 0, 0, 10 }, adr)); //send start cmd
+                    ret.Add(mod.getFirmCommand(3, new byte[] { 0, 0, 0, 10 }, adr)); //send start cmd
                     Adr++;
                     break;
                 case Master.Run:
@@ -573,7 +573,7 @@ namespace ScadaProj
                     // carrying adr after 0xAA.
                     if (adr == 0) adr = 1;
                     byte[] temp = new byte[] { 0x00, 0x1E, 0x00, 4, 8, 0X00, adr, 0xAA, 0xCC, 3, 00, 00, 00 };
-                    byte[] temp1 = ((indexScanDevice++ % 2 == 1) ? mod.getFirmCommand((byte)16, temp, 0) : mod.getFirmCommand((byte)3, new byte[] { 0, 3, 0, 1 }, adr));
+                    byte[] temp1 = ((indexScanDevice++ % 2 == 1) ? mod.getFirmCommand(16, temp, 0) : mod.getFirmCommand(3, new byte[] { 0, 3, 0, 1 }, adr));
                     ret.Add(temp1);
                     break;
                 case Master.ConfigDev:

@@ -107,11 +107,12 @@ namespace ScadaProj
         {
             Login = login;
             Password = pass;
-            if ((WebSockVega == null || WebSockVega.State == WebSocketState.Closed || Url != $"ws://{ip}:{port}/") && ip != "")
+            string url = $"ws://{ip}:{port}/";
+            if ((WebSockVega == null || WebSockVega.State == WebSocketState.Closed || Url != url) && ip != "")
             {
                 if (WebSockVega != null && WebSockVega.State == WebSocketState.Open) WebSockVega.Close();
-                Url = $"ws://{ip}:{port}/";
-                WebSockVega = new WebSocket(Url);
+                Url = url;
+                WebSockVega = new WebSocket(url);
                 WebSockVega.Opened += WebSockVega_Opened;
                 WebSockVega.Error += WebSockVega_Error;
                 WebSockVega.Closed += WebSockVega_Closed;

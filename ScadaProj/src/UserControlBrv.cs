@@ -346,8 +346,6 @@ namespace ScadaProj
                     txtDev.Location = new Point(10, pictureBox.Size.Height - 18);
                     txtAdr.Location = new Point(pictureBox.Size.Width - 60, pictureBox.Size.Height - 18);
                     MyDev.NewEventDev += MyDev_NewEventDev;
-                    // Not polled in this mode: the input comes with the BSU-KE's events.
-                    MyDev.NewEventDev += MyDev_UpdateByte1;
                 }
                 else if (MyDev.InOutData)
                 {
@@ -498,9 +496,8 @@ namespace ScadaProj
 
         private void MyDev_NewEventDev(object sender, EventArgs e)
         {
-            _context.Post((s) =>
-            {
-            }, null);
+            // Not polled in this mode: the input comes with the BSU-KE's events.
+            MyDev_UpdateByte1(sender, e);
         }
 
         private void MyDev_UpdateByte(object sender, EventArgs e)

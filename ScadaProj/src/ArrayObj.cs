@@ -18,6 +18,15 @@ namespace ScadaProj
     DataSet eventTableDS;
     public static string PathPrj { get; set; }
 
+    /// <summary>
+    /// Both paths name one file (full paths compared, case ignored): saving a project again in its
+    /// own folder finds its media copies already in place.
+    /// </summary>
+    public static bool SameFile(string a, string b)
+    {
+      return String.Equals(Path.GetFullPath(a), Path.GetFullPath(b), StringComparison.OrdinalIgnoreCase);
+    }
+
     ScadaObjForm form;
 
     public ScadaObjForm MyForm { get { return form; } set { form = value; } }

@@ -439,7 +439,7 @@ namespace ScadaProj
 				// "<id>pathImageAlertOn.png". Including MyId is what makes GetPath add the project
 				// prefix later.
 				string pathDest = pathPrjInFile + "file\\" + MyId + name + path.Substring(path.LastIndexOf("."), path.Length - path.LastIndexOf("."));
-				if(!String.Equals(System.IO.Path.GetFullPath(src), System.IO.Path.GetFullPath(pathDest), StringComparison.OrdinalIgnoreCase))
+				if(!ArrayObj.SameFile(src, pathDest))
 				{
 					if(System.IO.File.Exists(pathDest) == true)
 						System.IO.File.Delete(pathDest);

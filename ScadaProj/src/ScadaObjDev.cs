@@ -2003,7 +2003,7 @@ namespace ScadaProj
             {
                 if (!System.IO.File.Exists(prj + "file")) new System.IO.DirectoryInfo(prj + "file").Create();
                 string newfile = prj + "file\\" + MyId + name + path.Substring(path.LastIndexOf("."), path.Length - path.LastIndexOf("."));
-                if (!String.Equals(System.IO.Path.GetFullPath(src), System.IO.Path.GetFullPath(newfile), StringComparison.OrdinalIgnoreCase))
+                if (!ArrayObj.SameFile(src, newfile))
                 {
                     if (System.IO.File.Exists(newfile)) System.IO.File.Delete(newfile);
                     System.IO.File.Copy(src, newfile, true);

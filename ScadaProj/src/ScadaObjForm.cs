@@ -749,7 +749,7 @@ namespace ScadaProj
                 // LastIndexOf return -1 and Substring throws. Copy overwrites, so saving again
                 // replaces the earlier copy.
                 String path2 = pathDir + "file\\" + FormId + name + path.Substring(path.LastIndexOf("."), path.Length - path.LastIndexOf("."));
-                if (!String.Equals(System.IO.Path.GetFullPath(src), System.IO.Path.GetFullPath(path2), StringComparison.OrdinalIgnoreCase)) System.IO.File.Copy(src, path2, true);
+                if (!ArrayObj.SameFile(src, path2)) System.IO.File.Copy(src, path2, true);
                 // The stored value becomes "file\<id>pathImage.png"; the FormId inside it is what
                 // GetPath and SetPath use to recognize a project-relative path.
                 path = path2.Substring(pathDir.Length);

@@ -514,7 +514,7 @@ namespace ControlLibrary
 
         /// <summary>
         /// Toggles handout. Starting takes the first address from numericUpDownNextAdr (1..241).
-        /// Cancelling puts adr0 back to adr1 - 1.
+        /// Cancelling puts adr0 back to adr1 - 1 once SetAdr has run.
         /// </summary>
         private void btSetAdr_Click(object sender, EventArgs e)
         {

@@ -113,6 +113,10 @@ namespace ScadaProj.Tests
                 string[] lines = File.ReadAllLines(csv, Encoding.GetEncoding(1251));
                 Assert.Equal(4, lines.Length);
                 Assert.Contains("\"ПОРОГ 1 CO - нет\";\"" + co.Name + "\"", lines[3]);
+                // the journal given another table: the view shows that table's entries
+                log.LogList = log.LogList.Clone();
+                line.Command("bit 5 co1 1");
+                Assert.True(Ui.Pump(() => Messages(view).SequenceEqual(new[] { "Срабатывание ПОРОГ 1 CO" })), string.Join(",", Messages(view)));
                 ScadaTests.Click(form, "btStop");
             }
         }

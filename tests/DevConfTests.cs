@@ -37,22 +37,30 @@ namespace ScadaProj.Tests
         }
 
         [Fact]
-        public void HandOutGivesTheWaitingDevicesConsecutiveAddressesUntilCancelled()
+        public void HandOutGivesTheCountedWaitingDevicesConsecutiveAddressesOrStopsWhenCancelled()
         {
-            using (DeviceStandIn line = new DeviceStandIn("0:co 0:ch"))
+            using (DeviceStandIn line = new DeviceStandIn("0:co 0:ch 0:co"))
             using (FormDevConf form = new FormDevConf(4, true))
             {
                 App.SetConf(line.Path, "115200", "8", "Чет", 10, 2, 1200, 800, "");
                 form.Show();
                 Button button = Get<Button>(form, "buttonNumDevice");
+                Get<NumericUpDown>(form, "numericUpDownDevice").Value = 2;
                 button.PerformClick();
                 Assert.Equal("Отменить", button.Text);
-                Assert.True(Pump(() => line.Command("list") == "1:co 2:ch"), line.Command("list"));
+                Assert.True(Pump(() => !Get<Thread>(form, "th").IsAlive), line.Command("list"));
+                Assert.Equal("1:co 2:ch 0:co:waiting", line.Command("list"));
+                Assert.StartsWith("1 co -", line.Command("show 1"));
+                Assert.StartsWith("2 ch -", line.Command("show 2"));
+                button.PerformClick();
+                Assert.Equal("Раздать адреса", button.Text);
+
+                Get<NumericUpDown>(form, "numericUpDownDevice").Value = 5;
+                button.PerformClick();
+                Assert.True(Pump(() => line.Command("list") == "1:co 2:ch 3:co"), line.Command("list"));
                 button.PerformClick();
                 Assert.Equal("Раздать адреса", button.Text);
                 Assert.True(Pump(() => !Get<Thread>(form, "th").IsAlive));
-                Assert.StartsWith("1 co -", line.Command("show 1"));
-                Assert.StartsWith("2 ch -", line.Command("show 2"));
             }
         }
 

@@ -169,6 +169,13 @@ namespace ScadaProj.Tests
             FileButton(f, "btOpenSystem", path);
             File.Delete(path);
             Assert.Equal(before, Diagram(f));
+
+            // an empty system saved opens empty
+            NewSystem(f, "OK");
+            FileButton(f, "btSaveSystem", path);
+            FileButton(f, "btOpenSystem", path);
+            File.Delete(path);
+            Assert.Empty(Panel(f));
         }
 
         [Fact]

@@ -177,6 +177,7 @@ namespace ScadaProj
                 // Each start builds a new Send and a new thread, so handlers are attached to the
                 // new object only.
                 this.sendCommand = new Send(Master.BSU_CE, new Device());
+                this.sendCommand.CountAdr = (byte)this.numericUpDownDevice.Value;
                 this.sendCommand.ProcessChenged += this.ProcessChenged;
                 this.sendCommand.ProcessData += this.ProcessData;
                 this.sendCommand.WorkCompleted += this.WorkCompleted;

@@ -111,9 +111,9 @@ namespace ScadaProj
                 int x = 0, y = 0;
                 // A negative first coordinate is shifted so that it becomes 10, and the same shift
                 // is applied to every device. For example, X = -40 gives x = 50. Only the first
-                // device is examined.
-                if (system[0].LocationGetX < 0) x = 10 - system[0].LocationGetX;
-                if (system[0].LocationGetY < 0) y = 10 - system[0].LocationGetY;
+                // device is examined; a file saved from an empty system opens empty.
+                if (system.Count > 0 && system[0].LocationGetX < 0) x = 10 - system[0].LocationGetX;
+                if (system.Count > 0 && system[0].LocationGetY < 0) y = 10 - system[0].LocationGetY;
 
               
 

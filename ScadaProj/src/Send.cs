@@ -29,7 +29,7 @@ namespace ScadaProj
         private static byte startAdr = 1, stopAdr = 250;
         private Modbus mod = default(Modbus);
         private Device Device;
-        private byte adr;
+        private byte adr, countAdr;
         private byte[] dataFromPort;
         private readonly SerialPort serialPort;
         private readonly Master master;
@@ -45,6 +45,10 @@ namespace ScadaProj
                 if (value > 0 && value < 255) adr = value;
             }
         }
+        /// <summary>
+        /// WriteAdr: the number of devices that get addresses, 1 to CountAdr.
+        /// </summary>
+        public byte CountAdr { set { countAdr = value; } }
         public int GetMaster { get { return (byte)master; } }
         public string[] FindDevice { get { return Device.GetArrayDev; } }
         public static byte StartAdr
@@ -292,11 +296,11 @@ namespace ScadaProj
 
             // In FindDev every pass is evaluated whether or not a reply came, so DetectDevice can
             // also drop a device. In WriteAdr the address moves on only after more than one byte
-            // was received.
+            // was received, and the session ends once the device at CountAdr has answered.
             if (master == Master.FindDev)
                 DetectDevice(); //обработка данных при поиски
-            else if (master == Master.WriteAdr && dataFromPort.Length > 1)
-                adr++;
+            else if (master == Master.WriteAdr && dataFromPort.Length > 1 && adr++ == countAdr)
+                Cancel = true;
         }
         private void Crc()
         {
